@@ -89,6 +89,7 @@ public partial class UIMsgReceive : MonoBehaviour {
 
         if (_GamePanelController.gameObject.activeSelf)
             mShortcutBar.NewFunctionTip.OutTip();
+        CleanSelectCharData();
     }
 
     void CleanSelectCharData()

@@ -1797,7 +1797,7 @@ public partial class UIMsgReceive : MonoBehaviour {
 					SecPanel = true;					
 					GameObject tmpObj = Instantiate(Resources.Load("NewRiChangPanel/NewRiChangPanel",typeof(GameObject))as GameObject) as GameObject;
 					Global.UIOpenSound();				
-					tmpObj.transform.parent = this.BGController.transform;									
+					tmpObj.transform.parent = this._BGController.transform;									
 					tmpObj.transform.localScale = Vector3.one;					
 					tmpObj.transform.localPosition = Vector3.zero;					
 					_GamePanelOut.OutTarget = GamePanelOut.PanelName.QUITNEWRICHANG;					

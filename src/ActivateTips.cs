@@ -1,0 +1,14 @@
+using UnityEngine;
+
+/// <summary>
+/// The rune tip (Interface_OpenActivateTips).
+/// </summary>
+public class ActivateTips : MonoBehaviour
+{
+	// Closed as its close message closes it (ClosePanel), with the caller's isDestroy, which that
+	// message does not pass on.
+	public void CloseActivate(bool isDestroy)
+	{
+		Global.uiMsgReceive.ClosePanel(UIMsgReceive.AVATIPS, isDestroy);
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// The dungeon countdown (message 32774). TimeAnchor is its time display, placed outside the panel
+/// and so destroyed on its own when the countdown closes.
+/// </summary>
+public class FBCOUNTTIME : MonoBehaviour
+{
+	public GameObject TimeAnchor;
+}

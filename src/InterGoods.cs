@@ -1,0 +1,9 @@
+/// <summary>
+/// One of an NPC shop's goods, as the shop message (2049) lists them.
+/// </summary>
+public class InterGoods
+{
+	public int mID;
+	public string mName = string.Empty;
+	public int mPrice;
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+
+/// <summary>
+/// The role attribute screen's controller: it keeps the character it shows (769) and counts the
+/// strengthen results (34052). mLoader loads the character animations it shows.
+/// </summary>
+public class RoleAttribute : MonoBehaviour
+{
+	public InterSource.NetLoaderAnimation mLoader;
+	public InterGhost mRole;
+	public int mIntensifyNum;
+
+	public void loadData()
+	{
+		mRole = Global.mInterClient.mMainCharacter;
+	}
+
+	public void Intensify()
+	{
+		mIntensifyNum++;
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The trade screen's controller.
+/// </summary>
+public class Transaction : MonoBehaviour
+{
+}
