@@ -1,48 +1,12 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
+using static Drive;
 
 // Issue 3: login, character and connection flows, from the start as the example starts the scene.
 [Collection("engine")]
 public class LoginTests
 {
-	static UIMsgReceive Start()
-	{
-		Host.Reset();
-		DisplayMap.mIsAutoLogin = false;
-		UIMsgReceive ui = Example.BuildScene();
-		Host.Frame();
-		return ui;
-	}
-
-	static void Net(int msgType, object value)
-	{
-		GameServer.Instance.Push(msgType, value);
-		Host.Frame();
-		Host.Frame();
-	}
-
-	static void Ui(UIMsgReceive ui, MsgType type, object value = null)
-	{
-		InterSource.Msgparam param = new InterSource.Msgparam();
-		param.msgType = (int)type;
-		param.param = value;
-		ui.uiToui(param);
-		Host.Frame();
-	}
-
-	// Logged in with one character "Hero", who enters the game.
-	static UIMsgReceive InGame()
-	{
-		UIMsgReceive ui = Start();
-		Net(0, 0);
-		Net(1, 100);
-		Net(2, "Hero");
-		ui._LoginController.StartGame();
-		Net(3, 100);
-		return ui;
-	}
-
 	static GameObject TeXiaoOn(UIMsgReceive ui)
 	{
 		GameObject teXiao = ui.loginPanel.GetComponent<Login>().mTeXiao;
@@ -232,7 +196,8 @@ public class LoginTests
 	[Fact]
 	public void SessionClosedElsewhereGoesToLoginAndShowsTheTextLater()
 	{
-		UIMsgReceive ui = InGame();
+		UIMsgReceive ui = Start();
+		InGame(ui);
 		GameServer.Instance.Push(4608, "账号在别处登录");
 		Host.Frame();
 		Assert.False(ui._LoginController.mAuthenTips.activeSelf);
@@ -242,7 +207,8 @@ public class LoginTests
 		Assert.True(ui._LoginController.mAuthenTips.activeSelf);
 		Assert.Equal("账号在别处登录", ui._LoginController.tipsText.text);
 
-		ui = InGame();
+		ui = Start();
+		InGame(ui);
 		GameServer.Instance.Push(4608, "");
 		for (int i = 0; i < 7; i++)
 			Host.Frame();
@@ -325,11 +291,13 @@ public class LoginTests
 	[Fact]
 	public void BackToLoginFromTheGame()
 	{
-		UIMsgReceive ui = InGame();
+		UIMsgReceive ui = Start();
+		InGame(ui);
 		Ui(ui, MsgType.Interface_BackToLogin, false);
 		Assert.NotNull(ui.loginPanel);
 
-		ui = InGame();
+		ui = Start();
+		InGame(ui);
 		ui.IsBackToLogin(false);
 		Host.Frame();
 		Assert.NotNull(ui.loginPanel);
@@ -338,7 +306,8 @@ public class LoginTests
 	[Fact]
 	public void BackToSelectCharClearsTheGameAndEndsOnTheSelectScreen()
 	{
-		UIMsgReceive ui = InGame();
+		UIMsgReceive ui = Start();
+		InGame(ui);
 		Ui(ui, MsgType.Interface_BackToSelectChar);
 		Host.Frame();
 		Assert.Equal(UIMsgReceive.BackStateFromGame.BACK_STATE_SELECTCHAR, ui.mBackState);
@@ -350,7 +319,8 @@ public class LoginTests
 	[Fact]
 	public void ReconnectClearsTheSessionAndLogsBackInAutomatically()
 	{
-		UIMsgReceive ui = InGame();
+		UIMsgReceive ui = Start();
+		InGame(ui);
 		ui.IsBackToLogin(true);
 		Host.Frame();
 		Assert.True(DisplayMap.mIsAutoLogin);

@@ -2,39 +2,12 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
+using static Drive;
 
 // Issue 5: server notifications, pushed by the server stand-in and drained by UIMsgReceive.Update.
 [Collection("engine")]
 public class NotificationTests
 {
-	static void Net(int msgType, object value)
-	{
-		GameServer.Instance.Push(msgType, value);
-		Host.Frame();
-		Host.Frame();
-	}
-
-	static void Ui(UIMsgReceive ui, MsgType type, object value = null)
-	{
-		InterSource.Msgparam param = new InterSource.Msgparam();
-		param.msgType = (int)type;
-		param.param = value;
-		ui.uiToui(param);
-		Host.Frame();
-		Host.Frame();
-	}
-
-	// Logged in with one character "Hero", who enters the game.
-	static void InGame(UIMsgReceive ui)
-	{
-		DisplayMap.mIsAutoLogin = false;
-		Net(0, 0);
-		Net(1, 100);
-		Net(2, "Hero");
-		ui._LoginController.StartGame();
-		Net(3, 100);
-	}
-
 	static Dictionary<object, object> Dic(string key, object value)
 	{
 		Dictionary<object, object> d = new Dictionary<object, object>();
@@ -60,7 +33,7 @@ public class NotificationTests
 	[Fact]
 	public void VipTimeIsShownCountedDownAndMarksTheTarget()
 	{
-		Host.Reset(); var ui = Example.BuildScene();
+		UIMsgReceive ui = Start();
 		InGame(ui);
 		Global.mInterClient.mMap.mGhosts["1"].mNameColor = 0xff0000;
 		Ui(ui, MsgType.Interface_OpenVIP);
@@ -82,7 +55,7 @@ public class NotificationTests
 	[Fact]
 	public void ChatChannelsSystemTextExpMoneyAndTheChatScreen()
 	{
-		Host.Reset(); var ui = Example.BuildScene();
+		UIMsgReceive ui = Start();
 		Net(3072, "a");
 		Net(3077, "b");
 		Assert.Equal("a", ui._ChatMessage.mChannelMsgs[4][0]);
@@ -114,7 +87,7 @@ public class NotificationTests
 	[Fact]
 	public void MailCountsUnreadServerMailAndLocalMail()
 	{
-		Host.Reset(); var ui = Example.BuildScene();
+		UIMsgReceive ui = Start();
 		PlayerPrefs.SetString("LocalEmailHero", "welcome\nguide");
 		InGame(ui);
 		List<Dictionary<string, int>> mails = new List<Dictionary<string, int>>();
@@ -133,7 +106,7 @@ public class NotificationTests
 	[Fact]
 	public void MailReachesTheMailScreenAndANewOneCounts()
 	{
-		Host.Reset(); var ui = Example.BuildScene();
+		UIMsgReceive ui = Start();
 		Ui(ui, MsgType.Interface_OpenEMAIL);
 		Net(5632, new List<Dictionary<string, int>>());
 		Assert.Equal("0", Rotary._LeftTopController.mEmailNumLab.text);
@@ -154,7 +127,7 @@ public class NotificationTests
 	[Fact]
 	public void SocialMessagesReachTheirScreens()
 	{
-		Host.Reset(); var ui = Example.BuildScene();
+		UIMsgReceive ui = Start();
 		Ui(ui, MsgType.Interface_ShowPage15);
 		ui._xmlDataParse.TaskButtonBG.spriteName = "an2";
 		ui._xmlDataParse.TeamButtonBG.spriteName = "an1";
@@ -180,7 +153,7 @@ public class NotificationTests
 	[Fact]
 	public void TeamRequestIsAcceptedOrRefusedByTheGroupSetting()
 	{
-		Host.Reset(); var ui = Example.BuildScene();
+		UIMsgReceive ui = Start();
 		Net(258, "Bob");
 		Assert.Null(ui.teamreqPanel);
 		PlayerPrefs.SetInt("group", 0);
@@ -195,7 +168,7 @@ public class NotificationTests
 	[Fact]
 	public void ActivityMessagesRefreshTheActivityState()
 	{
-		Host.Reset(); var ui = Example.BuildScene();
+		UIMsgReceive ui = Start();
 		Net(4096, null);
 		Assert.True(ui.littleMap.mOtherActivity.activeSelf);
 		Net(4352, 3);
@@ -209,7 +182,7 @@ public class NotificationTests
 	[Fact]
 	public void ActivityFlagsArePackedByGuildAndRemoved()
 	{
-		Host.Reset(); var ui = Example.BuildScene();
+		UIMsgReceive ui = Start();
 		Net(4097, Flag(7, 3 * UIMsgReceive.GUILD));
 		Net(4097, Flag(8, 2 * UIMsgReceive.GUILD));
 		Assert.Equal(3, ui.mActivityNum[7]);
@@ -226,7 +199,7 @@ public class NotificationTests
 	[Fact]
 	public void ItemMessagesRefreshTheItemScreens()
 	{
-		Host.Reset(); var ui = Example.BuildScene();
+		UIMsgReceive ui = Start();
 		Ui(ui, MsgType.Interface_ShowPage4);
 		Net(1026, null);
 		Assert.Equal(100, ui.EquipPanelObj.mChangedItems.Count);
@@ -240,7 +213,7 @@ public class NotificationTests
 	[Fact]
 	public void ItemChangesGoToTheScreensByPosition()
 	{
-		Host.Reset(); var ui = Example.BuildScene();
+		UIMsgReceive ui = Start();
 		Ui(ui, MsgType.Interface_ShowPage4);
 		Net(1024, Position(5));
 		Net(1024, Position(100));
@@ -258,7 +231,7 @@ public class NotificationTests
 	[Fact]
 	public void MapMessagesDriveCountdownsBlackboardAndTasks()
 	{
-		Host.Reset(); var ui = Example.BuildScene();
+		UIMsgReceive ui = Start();
 		Net(32774, Dic("limittime", 30));
 		Assert.NotNull(ui.fbcounttimePanel);
 		Net(32774, Dic("limittime", 0));
@@ -283,7 +256,7 @@ public class NotificationTests
 	[Fact]
 	public void LevelUpIsTheRebirthTipForMeAndANameForOthers()
 	{
-		Host.Reset(); var ui = Example.BuildScene();
+		UIMsgReceive ui = Start();
 		InGame(ui);
 		Net(32776, 1u);
 		Assert.Contains(UIMsgReceive.ZHUANSHENSUCESS, ui.TipsNum);
@@ -304,7 +277,7 @@ public class NotificationTests
 	[Fact]
 	public void ShopTradeAndNpcTalk()
 	{
-		Host.Reset(); var ui = Example.BuildScene();
+		UIMsgReceive ui = Start();
 		Dictionary<object, InterGoods> goods = new Dictionary<object, InterGoods>();
 		goods.Add(1, new InterGoods());
 		Net(2049, goods);
@@ -336,7 +309,7 @@ public class NotificationTests
 	[Fact]
 	public void ActivationTipsShowOneAtATimeAndMountsAreAskedForOnEntering()
 	{
-		Host.Reset(); var ui = Example.BuildScene();
+		UIMsgReceive ui = Start();
 		SkillParam.activationTips.Clear();
 		Net(3088, 11);
 		Net(3088, 12);

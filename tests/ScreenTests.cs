@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using Xunit;
+using static Drive;
 using M = MsgType;
 
 [Collection("engine")]
@@ -129,8 +130,7 @@ public class ScreenTests
 	[Fact]
 	public void EveryBundleOpensAndClosesAsAControlAsks()
 	{
-		Host.Reset();
-		var ui = Example.BuildScene();
+		UIMsgReceive ui = Start();
 		List<string> walked = new List<string>();
 		foreach (string line in Screens)
 		{
@@ -156,8 +156,7 @@ public class ScreenTests
 	[Fact]
 	public void ASecondOpenKeepsTheScreenAndClosesATip()
 	{
-		Host.Reset();
-		var ui = Example.BuildScene();
+		UIMsgReceive ui = Start();
 		Ui(ui, M.Interface_ShowPage4);
 		GameObject equip = ui.equipPanel;
 		Ui(ui, M.Interface_ShowPage4);
@@ -184,8 +183,7 @@ public class ScreenTests
 	[Fact]
 	public void CloseMessagesBranchOnWhereTheScreenWasOpenedFrom()
 	{
-		Host.Reset();
-		var ui = Example.BuildScene();
+		UIMsgReceive ui = Start();
 		Ui(ui, M.Interface_OpenVIP, null, 0);
 		Ui(ui, M.Interface_CloseVIP);
 		Assert.Contains("VcoinShopList 0 0", GameServer.Instance.mRequests);
@@ -205,8 +203,7 @@ public class ScreenTests
 	[Fact]
 	public void ThePropertyScreenLowersTheActivityTextAndCanHandOnToImperialHegemony()
 	{
-		Host.Reset();
-		var ui = Example.BuildScene();
+		UIMsgReceive ui = Start();
 		Ui(ui, M.Interface_OpenTempToption, "text");
 		Ui(ui, M.Interface_ShowPage7);
 		UIPanel hdts = ui.hdtsPanel.GetComponent<UIPanel>();
@@ -221,8 +218,7 @@ public class ScreenTests
 	[Fact]
 	public void TheReopenFlagCountsClosesDownThenReopensIWantToBeStronger()
 	{
-		Host.Reset();
-		var ui = Example.BuildScene();
+		UIMsgReceive ui = Start();
 		ui.isNeedToReOpenIWantBeStrongFlag = 2;
 		Ui(ui, M.Interface_ShowPage4);
 		Assert.Equal(1, ui.isNeedToReOpenIWantBeStrongFlag);
@@ -235,8 +231,7 @@ public class ScreenTests
 	[Fact]
 	public void SetDepthRules()
 	{
-		Host.Reset();
-		var ui = Example.BuildScene();
+		UIMsgReceive ui = Start();
 		UIPanel spinner = ui.JiaZai.GetComponent<UIPanel>();
 		ui.SetDepth(ui.JiaZai, 5, 1);
 		Assert.Equal(UIPanel.RenderQueue.StartAt, spinner.renderQueue);
@@ -264,8 +259,7 @@ public class ScreenTests
 	[Fact]
 	public void AGuildTipHoldsTheHotKeysAndRemembersItsDismissalPerCharacter()
 	{
-		Host.Reset();
-		var ui = Example.BuildScene();
+		UIMsgReceive ui = Start();
 		Global.mInterClient.mMainCharacter.mName = "Ann";
 		Ui(ui, M.Interface_OpenGuildTips, GuildTips.GuildType.OpenGuild);
 		Assert.False(ui.mHotKey.OpenHotkey);
@@ -277,8 +271,7 @@ public class ScreenTests
 	[Fact]
 	public void OneLoginStageScreenAtATime()
 	{
-		Host.Reset();
-		var ui = Example.BuildScene();
+		UIMsgReceive ui = Start();
 		Ui(ui, M.Interface_OpenSelectServerPanel);
 		Ui(ui, M.Interface_CloseSelectServerPanel);
 		Assert.Equal(UIMsgReceive.LOGINPANEL, ui.mLoginUIState);
@@ -303,8 +296,7 @@ public class ScreenTests
 	[Fact]
 	public void PrefabScreensFromResources()
 	{
-		Host.Reset();
-		var ui = Example.BuildScene();
+		UIMsgReceive ui = Start();
 		Ui(ui, M.Interface_OpenRiChang);
 		Assert.Same(ui._BGController.transform, ui.NewRiChangPanel.transform.parent);
 		// Opened from 0, its close goes to the welfare screen.
@@ -323,8 +315,7 @@ public class ScreenTests
 	[Fact]
 	public void OverlaysOverTheMap()
 	{
-		Host.Reset();
-		var ui = Example.BuildScene();
+		UIMsgReceive ui = Start();
 		Ui(ui, M.Interface_OpenRevivalPanel);
 		Assert.True(ui.IsDie);
 		Assert.True(ui._GameCameraEffect.enabled);
@@ -343,8 +334,7 @@ public class ScreenTests
 	[Fact]
 	public void ShortcutBarAndSkillRotary()
 	{
-		Host.Reset();
-		var ui = Example.BuildScene();
+		UIMsgReceive ui = Start();
 		SkillParam.activationTips.Clear();
 		Ui(ui, M.Trd_ShortcutBarController, null, 0);
 		Assert.Equal(-120f, ui.mShortcutBar.transform.localPosition.y);
@@ -361,8 +351,7 @@ public class ScreenTests
 	[Fact]
 	public void ShowLoadingBarPinsTheBarsRenderQueue()
 	{
-		Host.Reset();
-		var ui = Example.BuildScene();
+		UIMsgReceive ui = Start();
 		UIPanel bar = ui.loadController.gameObject.AddComponent<UIPanel>();
 		ui.ShowLoadingBar(2, 7);
 		Assert.Equal(7, bar.depth);
@@ -373,8 +362,7 @@ public class ScreenTests
 	[Fact]
 	public void NumberStripping()
 	{
-		Host.Reset();
-		var ui = Example.BuildScene();
+		UIMsgReceive ui = Start();
 		Assert.Equal("ab", ui.RemoveNumber("a1b22"));
 		Assert.Equal("122", ui.RemoveNotNumber("a1b22"));
 		Assert.Equal("item", ui.RemoveLastNum("item12"));

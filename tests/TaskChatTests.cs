@@ -1,39 +1,11 @@
 using UnityEngine;
 using Xunit;
+using static Drive;
 
 // Issue 4 items 4 and 5: tasks and NPC dialogue, and the other uiToui jobs.
 [Collection("engine")]
 public class TaskChatTests
 {
-	static void Ui(UIMsgReceive ui, MsgType type, object value = null, int direction = 0)
-	{
-		InterSource.Msgparam param = new InterSource.Msgparam();
-		param.msgType = (int)type;
-		param.param = value;
-		param.msgDirection = direction;
-		ui.uiToui(param);
-		Host.Frame();
-		Host.Frame();
-	}
-
-	// Logged in with one character "Hero", who enters the game and so stands on the map.
-	static void InGame(UIMsgReceive ui)
-	{
-		DisplayMap.mIsAutoLogin = false;
-		Net(0, 0);
-		Net(1, 100);
-		Net(2, "Hero");
-		ui._LoginController.StartGame();
-		Net(3, 100);
-	}
-
-	static void Net(int msgType, object value)
-	{
-		GameServer.Instance.Push(msgType, value);
-		Host.Frame();
-		Host.Frame();
-	}
-
 	// The player talks to an NPC: XmlDataParse holds the talk, then the task request shows it.
 	static void Talk(UIMsgReceive ui, string npc, string html)
 	{
@@ -45,7 +17,7 @@ public class TaskChatTests
 	[Fact]
 	public void TaskScreenListsTheTasksAndFollowsTheirUpdates()
 	{
-		Host.Reset(); var ui = Example.BuildScene();
+		UIMsgReceive ui = Start();
 		ui._xmlDataParse.InsertTask("<task id=\"1\" type=\"0\">Wolves</task>");
 		Ui(ui, MsgType.Interface_UpdateTaskData);
 		Ui(ui, MsgType.Interface_OpenTaskPanel);
@@ -65,7 +37,7 @@ public class TaskChatTests
 	[Fact]
 	public void TaskTalkOpensTheDialogueAndClosingItCleansIt()
 	{
-		Host.Reset(); var ui = Example.BuildScene();
+		UIMsgReceive ui = Start();
 		Talk(ui, "Elder", "<taskroot>go</taskroot>");
 		Assert.Equal(UIMsgReceive.DIALOGPANEL, ui.UIPanelState);
 		Assert.True(ui._dialogController.gameObject.activeSelf);
@@ -82,7 +54,7 @@ public class TaskChatTests
 	[Fact]
 	public void TaskTalkBranchesByTheTalkAndTheNpc()
 	{
-		Host.Reset(); var ui = Example.BuildScene();
+		UIMsgReceive ui = Start();
 		Talk(ui, "Elder", "plain words");
 		Assert.Equal("plain words", ui._dialogController.mHtml);
 		Ui(ui, MsgType.Interface_CloseDialogController);
@@ -97,7 +69,7 @@ public class TaskChatTests
 	[Fact]
 	public void WindowTalkNeedsThePlayerAndUsesTheSpecialDialogue()
 	{
-		Host.Reset(); var ui = Example.BuildScene();
+		UIMsgReceive ui = Start();
 		DisplayMap.mTarget = null;
 		Talk(ui, "Elder", "<window>shop</window>");
 		Assert.Equal(string.Empty, ui._dialogControllerSpecial.mHtml);
@@ -112,7 +84,7 @@ public class TaskChatTests
 	[Fact]
 	public void AGuildTipOtherThanLeaveFBHoldsTheTaskTalk()
 	{
-		Host.Reset(); var ui = Example.BuildScene();
+		UIMsgReceive ui = Start();
 		Ui(ui, MsgType.Interface_OpenGuildTips, GuildTips.GuildType.OpenSkill);
 		Talk(ui, "Elder", "<taskroot>go</taskroot>");
 		Assert.Equal(string.Empty, ui._dialogController.mHtml);
@@ -121,7 +93,7 @@ public class TaskChatTests
 	[Fact]
 	public void RolePanelLevelUpAndDeathExpBar()
 	{
-		Host.Reset(); var ui = Example.BuildScene();
+		UIMsgReceive ui = Start();
 		LeftTopController leftTop = ui._DisplayGround._LeftTopController;
 		Ui(ui, MsgType.Trd_RolePanel_Hide);
 		Assert.False(leftTop.mRolePanel.activeSelf);
@@ -137,7 +109,7 @@ public class TaskChatTests
 	[Fact]
 	public void SkillEffectRotaryAndCooldown()
 	{
-		Host.Reset(); var ui = Example.BuildScene();
+		UIMsgReceive ui = Start();
 		SkillParam.activationTips.Clear();
 		Ui(ui, MsgType.Interface_ShowRotary, 6);
 		Assert.Contains(6, SkillParam.activationSKill);
@@ -153,7 +125,7 @@ public class TaskChatTests
 	[Fact]
 	public void ShortcutBarSlidesAndJoystickSwitches()
 	{
-		Host.Reset(); var ui = Example.BuildScene();
+		UIMsgReceive ui = Start();
 		Ui(ui, MsgType.Trd_ShortcutBarController, null, 0);
 		Assert.Equal(-120f, ui.mShortcutBar.transform.localPosition.y);
 		Ui(ui, MsgType.Trd_ShortcutBarController, null, 1);
@@ -166,7 +138,7 @@ public class TaskChatTests
 	[Fact]
 	public void WhisperAndSomeonesEquipmentOpenTheChat()
 	{
-		Host.Reset(); var ui = Example.BuildScene();
+		UIMsgReceive ui = Start();
 		Ui(ui, MsgType.Interface_OpenWhisper, "Bob");
 		Assert.True(ui.isChatPersonal);
 		Assert.NotNull(ui.chatPanel.GetComponent<Chat>());
@@ -180,7 +152,7 @@ public class TaskChatTests
 	[Fact]
 	public void FriendsUpdateQuickTeamAndRangeGoOut()
 	{
-		Host.Reset(); var ui = Example.BuildScene();
+		UIMsgReceive ui = Start();
 		Ui(ui, MsgType.Interface_Closetab514, "Bob");
 		Ui(ui, MsgType.Interface_Closetab256, "Ann");
 		Assert.Contains("FriendChange Bob 100", GameServer.Instance.mRequests);
@@ -194,7 +166,7 @@ public class TaskChatTests
 	[Fact]
 	public void TeamLeaderChangeRenamesThePlayer()
 	{
-		Host.Reset(); var ui = Example.BuildScene();
+		UIMsgReceive ui = Start();
 		InGame(ui);
 		Global.mInterClient.mMainCharacter.mName = "Lead";
 		Ui(ui, MsgType.Interface_ChangeLeader);
@@ -204,7 +176,7 @@ public class TaskChatTests
 	[Fact]
 	public void VipScreenClosesByWhereItWasOpenedFrom()
 	{
-		Host.Reset(); var ui = Example.BuildScene();
+		UIMsgReceive ui = Start();
 		Ui(ui, MsgType.Interface_OpenVIP, null, 0);
 		Ui(ui, MsgType.Interface_CloseVIP);
 		Assert.Contains("VcoinShopList 0 0", GameServer.Instance.mRequests);
@@ -216,7 +188,7 @@ public class TaskChatTests
 	[Fact]
 	public void ImperialHegemonyMallAndPlatformRechargeOpenAndClose()
 	{
-		Host.Reset(); var ui = Example.BuildScene();
+		UIMsgReceive ui = Start();
 		Ui(ui, MsgType.Interface_OpenImperialHegemony, null, 1);
 		Assert.Equal(1, ui.impHegemonyPanel.GetComponent<ImperialHegemony>().mFromID);
 		Ui(ui, MsgType.Interface_CloseImperialHegemony);
@@ -234,7 +206,7 @@ public class TaskChatTests
 	[Fact]
 	public void NewFunctionShowsOnceAndItsPreviewInitialises()
 	{
-		Host.Reset(); var ui = Example.BuildScene();
+		UIMsgReceive ui = Start();
 		Ui(ui, MsgType.MS_NEW_FUNCTION_SHOW, "Wings");
 		Assert.Equal("Wings", ui.mNewFunctionTipsSpecial.mTextLab.text);
 		Ui(ui, MsgType.MS_NEW_FUNCTION_SHOW, "Wings");
