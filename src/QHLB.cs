@@ -1,23 +1,6 @@
-using UnityEngine;
-
 /// <summary>
-/// The QHLB gift screen's controller: it keeps the activity data (4099) and the reply to a claim
-/// (4101) for the screen to show.
+/// The QHLB gift screen's controller.
 /// </summary>
-public class QHLB : MonoBehaviour
+public class QHLB : GiftScreen
 {
-	// Who opened the screen (the open message's msgDirection); the close message branches on it.
-	public int mFromID;
-	public object mData;
-	public object mReco;
-
-	public void RecieveMessage(object data)
-	{
-		mData = data;
-	}
-
-	public void Reco(object reply)
-	{
-		mReco = reply;
-	}
 }
