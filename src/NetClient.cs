@@ -45,7 +45,8 @@ namespace InterClient
 			switch (msgType)
 			{
 			case 2:
-				// The character list arrives as the characters' names, comma separated.
+				// The character list arrives as the characters, comma separated, each its name and
+				// optionally ':' and its class (JobType).
 				mCharList.Clear();
 				string names = param as string;
 				if (!string.IsNullOrEmpty(names))
@@ -53,9 +54,14 @@ namespace InterClient
 					string[] list = names.Split(',');
 					for (int i = 0; i < list.Length; i++)
 					{
+						string[] parts = list[i].Split(':');
 						InterGhost ghost = new InterGhost();
 						ghost.mID = i + 1;
-						ghost.mName = list[i];
+						ghost.mName = parts[0];
+						if (parts.Length > 1)
+						{
+							int.TryParse(parts[1], out ghost.mJob);
+						}
 						mCharList.Add(ghost);
 					}
 				}
