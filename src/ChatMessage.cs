@@ -2,9 +2,9 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// The main screen's chat box: the messages of each channel (3072 to 3077 give 0 to 5), the
-/// system lines (system text, EXP, money), the scrolling notice, and the bag positions whose item
-/// changed since the box last listed them.
+/// The main screen's chat box: the messages of each channel (3073 to 3076 give 0 to 3, 3072 gives 4
+/// and 3077 gives 5), the system lines (system text, EXP, money), the scrolling notice, and the bag
+/// positions whose item changed since the box last listed them.
 /// </summary>
 public class ChatMessage : MonoBehaviour
 {

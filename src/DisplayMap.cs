@@ -4,14 +4,11 @@ using UnityEngine;
 /// <summary>
 /// The map on screen: its players (mLayerMid), the effects playing (mLayerEffect), the main player
 /// (mTarget), the effects' shared art (mVDDPreLoader), the item atlas with its "default" sprite
-/// (GameItem, set with the scene), and the map and game state the screens read and reset.
+/// (GameItem, a scene object; while none is set, those images are not drawn), and the map and
+/// game state the screens read and reset.
 /// </summary>
 public static class DisplayMap
 {
-	// A map tile in pixels; a sprite's anchor (24, 16) is the middle of its tile.
-	public const int TILE_W = 48;
-	public const int TILE_H = 32;
-
 	public static DisplayObjectPlayer mTarget;
 	public static DisplayLayer mLayerMid = new DisplayLayer();
 	public static List<DisplayEffectMC> mLayerEffect = new List<DisplayEffectMC>();
@@ -43,11 +40,11 @@ public static class DisplayMap
 	public static int mWorldExp;
 
 	/// <summary>
-	/// The local position of a map tile.
+	/// The local position of a map tile, 48 x 32 pixels; a sprite's anchor (24, 16) is its middle.
 	/// </summary>
 	public static Vector3 TilePos(int x, int y)
 	{
-		return new Vector3(x * TILE_W, -y * TILE_H, 0f);
+		return new Vector3(x * 48, -y * 32, 0f);
 	}
 
 	/// <summary>

@@ -24,7 +24,7 @@ public class GameMsgReceive : MonoBehaviour
 
 	public Queue<Msgparam> queue = new Queue<Msgparam>();
 	public HookController _hookController = new HookController();
-	// The buff bar; made here when the scene gives none.
+	// The buff bar, made on Awake.
 	public Buff Buff;
 	// The other players met on the map.
 	public List<InterGhost> MeetList = new List<InterGhost>();
@@ -32,12 +32,9 @@ public class GameMsgReceive : MonoBehaviour
 	void Awake()
 	{
 		Global.mGameReceive = this;
-		if (Buff == null)
-		{
-			GameObject go = new GameObject("Buff");
-			go.transform.parent = transform;
-			Buff = go.AddComponent<Buff>();
-		}
+		GameObject go = new GameObject("Buff");
+		go.transform.parent = transform;
+		Buff = go.AddComponent<Buff>();
 	}
 
 	void Update()

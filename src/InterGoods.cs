@@ -3,7 +3,4 @@
 /// </summary>
 public class InterGoods
 {
-	public int mID;
-	public string mName = string.Empty;
-	public int mPrice;
 }

@@ -50,8 +50,10 @@ public class LoginController : MonoBehaviour
 		Global.mInterClient.ListCharacter();
 	}
 
+	// Starting the game ends a reconnect's automatic login, so the next character list opens the screen.
 	public void StartGame()
 	{
+		DisplayMap.mIsAutoLogin = false;
 		Global.mInterClient.StartGame(mCharIndex);
 	}
 

@@ -20,8 +20,7 @@ public class SelectCharacter : MonoBehaviour
 	public void SuccessDelete()
 	{
 		LoginController login = Global.uiMsgReceive._LoginController;
-		if (login.mCharIndex < Global.mInterClient.mCharList.Count)
-			Global.mInterClient.mCharList.RemoveAt(login.mCharIndex);
+		Global.mInterClient.mCharList.RemoveAt(login.mCharIndex);
 		login.mCharIndex = 0;
 		mTipsLab.gameObject.SetActive(false);
 	}

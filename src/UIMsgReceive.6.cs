@@ -177,7 +177,7 @@ public partial class UIMsgReceive : MonoBehaviour
 		case VIPALERT: panel = vipalertPanel; vipalertPanel = null; break;
 		case HDTSMSG: panel = hdtsPanel; hdtsPanel = null; break;
 		case ZHUANSHENSUCESS: panel = ZhuanshengSuccessTip; ZhuanshengSuccessTip = null; break;
-		case RCHDTIPS: panel = RCHDtips; RCHDtips = null; RCHDtipsFlag = false; break;
+		case RCHDTIPS: panel = RCHDtips; RCHDtips = null; break;
 		case GETSPIRITTIPS: panel = getSpiritTipsPanel; getSpiritTipsPanel = null; break;
 		case SPIRITTIPS: panel = spiritTipsPanel; spiritTipsPanel = null; break;
 		case LOGINPANEL: panel = loginPanel; loginPanel = null; break;
@@ -770,10 +770,11 @@ public partial class UIMsgReceive : MonoBehaviour
 		pkcountopenFlag = true;
 	}
 
-	// Its sound plays until the tip closes.
+	// Its sound plays until the tip closes. Over an open screen it leaves that screen current (the
+	// smelter's close takes it down too); on its own it is screen 55.
 	void loadSmelterTips(AssetInfo info)
 	{
-		smelterTipsPanel = OpenScreen(info, 55);
+		smelterTipsPanel = UIPanelState == 0 ? OpenScreen(info, 55) : OpenOverlay(info);
 		SmelterTipsFlag = true;
 		_smelterTipsSound.GetComponent<AudioSource>().Play();
 	}

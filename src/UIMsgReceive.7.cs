@@ -20,10 +20,11 @@ public partial class UIMsgReceive : MonoBehaviour
 	public int mMainPower;
 	float mVipSecond;
 
-	// The skill activation tip shown last is given this long before the next one is taken.
+	// The skill activation tip shown last stays this long, then goes down and the next one is taken.
 	IEnumerator GetActivationTipsDown()
 	{
 		yield return new WaitForSeconds(3f);
+		ClosePanel(AVATIPS, false);
 		isGetTipsDwon = false;
 	}
 
@@ -68,16 +69,6 @@ public partial class UIMsgReceive : MonoBehaviour
 		mMedal_WingConfirm = true;
 	}
 
-	IEnumerator GetSiHuo()
-	{
-		// The private fire's state is asked for each minute until entering the game stops it.
-		while(true)
-		{
-			Global.mInterClient.IconTalk("sihuo", string.Empty, "state");
-			yield return new WaitForSeconds(60f);
-		}
-	}
-
 	void GetRCHDData()
 	{
 		Global.mInterClient.IconTalk("rchd", string.Empty, "data");
@@ -102,10 +93,7 @@ public partial class UIMsgReceive : MonoBehaviour
 	// Item slots (1024): each open item screen redraws the slot.
 	void LoadEquip(int position)
 	{
-		if(EquipPanelObj != null)
-		{
-			EquipPanelObj.ChangeItem(position);
-		}
+		EquipPanelObj.ChangeItem(position);
 	}
 
 	void LoadSell(int position)
@@ -211,10 +199,7 @@ public partial class UIMsgReceive : MonoBehaviour
 	// 3584: another player's information: his property screen opens with it.
 	void Info_Player(object info)
 	{
-		InterSource.Msgparam msg = new InterSource.Msgparam();
-		msg.msgType = (int)MsgType.Interface_OpenPlayerPropertyPanel;
-		msg.param = info;
-		uiToui(msg);
+		openOtherPlayerPanel(info);
 	}
 
 	void OpenNpcShop(object goods)

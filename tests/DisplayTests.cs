@@ -1,5 +1,4 @@
 using Const_pb;
-using InterClient;
 using InterSource;
 using UnityEngine;
 using Xunit;
@@ -7,37 +6,30 @@ using Xunit;
 [Collection("engine")]
 public class DisplayTests
 {
+	// The scene started as the game starts it, the map cleared; the main character's id is 1.
 	static GameMsgReceive Begin()
 	{
-		Host.Reset();
-		Global.mInterClient = new NetClient();
+		GameMsgReceive r = Drive.Start()._gameMsgReceive;
 		Global.mInterClient.mMainCharacter.mID = 1;
-		GameMsgReceive r = new GameObject("Game").AddComponent<GameMsgReceive>();
 		r.SendMessage("InitObjBegin");
 		return r;
 	}
 
-	static void Send(GameMsgReceive r, int type, object param, int dir = 0)
+	// The server stand-in pushes a game message, which the client hands to the game receiver.
+	static void Send(int type, object param, int dir = 0)
 	{
-		Msgparam m = new Msgparam();
-		m.msgType = type;
-		m.param = param;
-		m.msgDirection = dir;
-		lock (r.queue)
-		{
-			r.queue.Enqueue(m);
-		}
+		GameServer.Instance.Push(type, param, dir, true);
 	}
 
 	// A player enters through the queue; it draws from the next frame on.
-	static DisplayObjectPlayer Enter(GameMsgReceive r, int id, int cloth, int weapon)
+	static DisplayObjectPlayer Enter(int id, int cloth, int weapon)
 	{
 		InterGhost g = new InterGhost();
 		g.mID = id;
 		g.mName = "p" + id;
 		g.mCloth = cloth;
 		g.mWeapon = weapon;
-		Send(r, GameMsgType.ENTERGAME, g);
+		Send(GameMsgType.ENTERGAME, g);
 		Host.Frame();
 		return (DisplayObjectPlayer)DisplayMap.mLayerMid.find_object((uint)id);
 	}
@@ -53,7 +45,8 @@ public class DisplayTests
 	[Fact]
 	public void LayeredCharacterIsAdvancedAndDrawnEachFrame()
 	{
-		DisplayObjectPlayer p = Enter(Begin(), 2, 10, 20);
+		Begin();
+		DisplayObjectPlayer p = Enter(2, 10, 20);
 		Host.Frame();
 		Assert.Equal("p2", p.mNameLabel.text);
 		Assert.True(p.mCloth.gameObject.activeSelf);
@@ -73,14 +66,14 @@ public class DisplayTests
 	public void GameMessagesReachThePlayersAndStartEffects()
 	{
 		GameMsgReceive r = Begin();
-		DisplayObjectPlayer me = Enter(r, 1, 10, 20);
-		DisplayObjectPlayer other = Enter(r, 2, 11, 0);
+		DisplayObjectPlayer me = Enter(1, 10, 20);
+		DisplayObjectPlayer other = Enter(2, 11, 0);
 		Assert.Same(me, DisplayMap.mTarget);
 		Assert.Single(r.MeetList);
-		Send(r, GameMsgType.MAGIC, 2);
-		Send(r, GameMsgType.PLAYER_LIFT, 2);
-		Send(r, GameMsgType.CHANGE_WEAPON, 2, 30);
-		Send(r, GameMsgType.CHANGE_CLOTHING, 1, 12);
+		Send(GameMsgType.MAGIC, 2);
+		Send(GameMsgType.PLAYER_LIFT, 2);
+		Send(GameMsgType.CHANGE_WEAPON, 2, 30);
+		Send(GameMsgType.CHANGE_CLOTHING, 1, 12);
 		Host.Frame();
 		Assert.Equal(DisplayGameObject.PLAYER_ACTION_MAGIC, other.mPlayer.Action);
 		Assert.Equal(6, other.mPlayer.Direction);
@@ -92,7 +85,7 @@ public class DisplayTests
 		eff.resID = 7;
 		eff.paramX = 3;
 		eff.paramY = 2;
-		Send(r, GameMsgType.PLAY_EFFECT, eff);
+		Send(GameMsgType.PLAY_EFFECT, eff);
 		Host.Frame();
 		DisplayEffectMC e = DisplayMap.mLayerEffect[0];
 		Assert.Same(eff, e.mParam);
@@ -107,8 +100,8 @@ public class DisplayTests
 	[Fact]
 	public void ChargeWalksItsOwnerAndAttacksAtFrameTen()
 	{
-		GameMsgReceive r = Begin();
-		DisplayObjectPlayer p = Enter(r, 1, 10, 20);
+		Begin();
+		DisplayObjectPlayer p = Enter(1, 10, 20);
 		Eff eff = new Eff();
 		eff.ownerID = 1;
 		eff.skill_type = GameMsgReceive.SKILL_CHARGE;
@@ -116,8 +109,8 @@ public class DisplayTests
 		eff.paramX = 3;
 		eff.turnDir = 2;
 		eff.skill_type2 = 9;
-		Send(r, GameMsgType.PLAY_EFFECT, eff);
-		Send(r, GameMsgType.PLAYER_UP, 1);
+		Send(GameMsgType.PLAY_EFFECT, eff);
+		Send(GameMsgType.PLAYER_UP, 1);
 		Host.Frame();
 		DisplayEffectYeManChongZhuang c = (DisplayEffectYeManChongZhuang)DisplayMap.mLayerEffect[0];
 		Assert.Same(p.transform, c.transform.parent);
@@ -170,9 +163,9 @@ public class DisplayTests
 	[Fact]
 	public void MapNamesHidesAndClearsItsPlayers()
 	{
-		GameMsgReceive r = Begin();
-		DisplayObjectPlayer me = Enter(r, 1, 10, 0);
-		DisplayObjectPlayer other = Enter(r, 2, 10, 0);
+		Begin();
+		DisplayObjectPlayer me = Enter(1, 10, 0);
+		DisplayObjectPlayer other = Enter(2, 10, 0);
 		Host.Frame();
 		Assert.Same(other, DisplayMap.mLayerMid.find_object(2u));
 		InterGhost g = new InterGhost();
@@ -187,8 +180,10 @@ public class DisplayTests
 		DisplayMap.HidePlayer(false);
 		Host.Frame();
 		Assert.True(other.mCloth.gameObject.activeSelf);
+		DisplayAnim art = other.mPlayer.mDressCache[0][0];
 		DisplayMap.CleanData(true);
 		Assert.True(other == null);
+		Assert.False(art.isLoaded());
 		Assert.Same(me, DisplayMap.mLayerMid.find_object(1u));
 		DisplayMap.DestroyTheEnd(false);
 		Assert.True(me == null);
@@ -199,7 +194,8 @@ public class DisplayTests
 	[Fact]
 	public void DressChangeDropsEveryLayersCache()
 	{
-		DisplayObjectPlayer p = Enter(Begin(), 2, 10, 20);
+		Begin();
+		DisplayObjectPlayer p = Enter(2, 10, 20);
 		Host.Frame();
 		DisplayAnim weapon = p.mPlayer.mDressCache[1][0];
 		p.mPlayer.dress(DisplayGameObject.PLAYER_TYPE_CLOTH, 11);
@@ -213,7 +209,8 @@ public class DisplayTests
 	[Fact]
 	public void RunKeepsItsFrameAndOutOfRangeBecomesZero()
 	{
-		DisplayObjectPlayer p = Enter(Begin(), 2, 10, 20);
+		Begin();
+		DisplayObjectPlayer p = Enter(2, 10, 20);
 		p.mPlayer.Action = DisplayGameObject.PLAYER_ACTION_RUN;
 		Frames(3);
 		p.mPlayer.Action = DisplayGameObject.PLAYER_ACTION_RUN;
@@ -231,24 +228,28 @@ public class DisplayTests
 	[Fact]
 	public void DirectionsFiveToSevenMirrorTheArtOfThreeToOne()
 	{
-		DisplayObjectPlayer p = Enter(Begin(), 2, 10, 20);
-		p.mPlayer.Direction = 6;
+		Begin();
+		DisplayObjectPlayer p = Enter(2, 10, 20);
+		p.mPlayer.Direction = 5;
 		Host.Frame();
 		Assert.Equal(180f, p.mCloth.transform.localEulerAngles.y);
 		Assert.Equal(48f, p.mCloth.transform.localPosition.x);
-		Assert.Equal(2 * DisplayAnim.FRAMES + 1, p.mCloth.spriteId);
-		p.mPlayer.Direction = 2;
+		Assert.Equal(3 * DisplayAnim.FRAMES + 1, p.mCloth.spriteId);
+		Assert.True(p.mPlayer.MyHitTest(48, 0));
+		p.mPlayer.Direction = 3;
 		p.mPlayer.reset();
 		Host.Frame();
 		Assert.Equal(0f, p.mCloth.transform.localEulerAngles.y);
 		Assert.Equal(0f, p.mCloth.transform.localPosition.x);
-		Assert.Equal(2 * DisplayAnim.FRAMES + 1, p.mCloth.spriteId);
+		Assert.Equal(3 * DisplayAnim.FRAMES + 1, p.mCloth.spriteId);
+		Assert.False(p.mPlayer.MyHitTest(48, 0));
 	}
 
 	[Fact]
 	public void WeaponIsHiddenWhileMounted()
 	{
-		DisplayObjectPlayer p = Enter(Begin(), 2, 10, 20);
+		Begin();
+		DisplayObjectPlayer p = Enter(2, 10, 20);
 		p.mPlayer.dress(DisplayGameObject.PLAYER_TYPE_MOUNT, 5);
 		p.mPlayer.Action = DisplayGameObject.PLAYER_ACTION_MOUNT_IDLE;
 		Host.Frame();
@@ -261,15 +262,15 @@ public class DisplayTests
 	[Fact]
 	public void DeathImageDependsOnTheObjectType()
 	{
-		GameMsgReceive r = Begin();
+		Begin();
 		DisplayMap.GameItem = new GameObject("items").AddComponent<tk2dSpriteCollectionData>();
 		DisplayMap.GameItem.spriteNames.Add("default");
 		int[] types = { 0, 501, 999, 502, 507 };
 		string[] images = { "anim h/4000/0", "anim e/10002/0", "anim e/10002/0", "items", "items" };
 		for (int i = 0; i < types.Length; i++)
 		{
-			Enter(r, 2 + i, 10, 0).mObjectType = types[i];
-			Send(r, GameMsgType.DIE, 2 + i);
+			Enter(2 + i, 10, 0).mObjectType = types[i];
+			Send(GameMsgType.DIE, 2 + i);
 		}
 		Frames(2);
 		for (int i = 0; i < types.Length; i++)

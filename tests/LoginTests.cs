@@ -75,7 +75,11 @@ public class LoginTests
 		UIMsgReceive ui = Start();
 		Ui(ui, MsgType.Interface_OpenLoadingPanel);
 		ui._LoginController.mCheckNet = true;
+		// A player left on the map goes with InitObjBegin.
+		GameServer.Instance.Push(GameMsgType.ENTERGAME, new InterGhost(), 0, true);
+		Host.Frame();
 		Net(2, "Hero,Mage");
+		Assert.Empty(DisplayMap.mLayerMid.mObjects);
 		Assert.Equal(2, Global.mInterClient.mCharList.Count);
 		Assert.Equal("Mage", Global.mInterClient.mCharList[1].mName);
 		Assert.NotNull(ui.selectCharacterPanel);
@@ -105,7 +109,6 @@ public class LoginTests
 		UIMsgReceive ui = Start();
 		DisplayMap.mIsAutoLogin = true;
 		Net(2, "Hero");
-		DisplayMap.mIsAutoLogin = false;
 		Assert.Contains("StartGame Hero", GameServer.Instance.mRequests);
 		Assert.Null(ui.selectCharacterPanel);
 
@@ -293,14 +296,17 @@ public class LoginTests
 	{
 		UIMsgReceive ui = Start();
 		InGame(ui);
+		// The flag false: the player counts as out of the game, so the map is left as it is.
 		Ui(ui, MsgType.Interface_BackToLogin, false);
 		Assert.NotNull(ui.loginPanel);
+		Assert.NotNull(DisplayMap.mTarget);
 
 		ui = Start();
 		InGame(ui);
 		ui.IsBackToLogin(false);
 		Host.Frame();
 		Assert.NotNull(ui.loginPanel);
+		Assert.Null(DisplayMap.mTarget);
 	}
 
 	[Fact]
@@ -330,8 +336,8 @@ public class LoginTests
 		Net(0, 0);
 		Net(1, 100);
 		Net(2, "Hero");
-		DisplayMap.mIsAutoLogin = false;
 		Assert.Equal(new List<string> { "Login", "ListCharacter", "StartGame Hero" }, GameServer.Instance.mRequests);
+		Assert.False(DisplayMap.mIsAutoLogin);
 	}
 
 	[Fact]

@@ -208,6 +208,9 @@ public class NotificationTests
 		Ui(ui, MsgType.Interface_OpenBONUS);
 		Net(2057, null);
 		Assert.Contains("IconTalk TreasureFind  Open", GameServer.Instance.mRequests);
+		Ui(ui, MsgType.Interface_OpenBONUSDEPOT);
+		Net(2052, null);
+		Assert.Equal(2099, ui.mBonusDepot.mChangedItems[99]);
 	}
 
 	[Fact]
@@ -238,7 +241,7 @@ public class NotificationTests
 		Assert.Null(ui.fbcounttimePanel);
 		Net(32775, "escort");
 		Assert.False(ui.LeftTaskPanel.activeSelf);
-		Assert.NotNull(ui.zyzPanel);
+		Assert.Equal("escort", ui.zyzPanel.GetComponent<ZYZ>().mText);
 		Net(32775, "");
 		Assert.True(ui.LeftTaskPanel.activeSelf);
 		Assert.Null(ui.zyzPanel);
@@ -316,9 +319,11 @@ public class NotificationTests
 		Assert.True(ui.isGetTipsDwon);
 		Assert.Equal(new[] { 12 }, SkillParam.activationTips);
 		Assert.Contains(11, SkillParam.activationSKill);
+		GameObject first = ui.activateTipsPanel;
 		for (int i = 0; i < 160; i++)
 			Host.Frame();
 		Assert.Empty(SkillParam.activationTips);
+		Assert.True(first == null && ui.activateTipsPanel != null);
 		GameServer.Instance.mRequests.Clear();
 		InGame(ui);
 		int mounts = 0;

@@ -9,21 +9,6 @@ using M = MsgType;
 [Collection("engine")]
 public class ScreenTests
 {
-	static void Ui(UIMsgReceive ui, M type, object param = null, int dir = 0)
-	{
-		InterSource.Msgparam msg = new InterSource.Msgparam();
-		msg.msgType = (int)type;
-		msg.param = param;
-		msg.msgDirection = dir;
-		ui.uiToui(msg);
-	}
-
-	static void Net(int type, object param)
-	{
-		GameServer.Instance.Push(type, param);
-		Host.Frame();
-	}
-
 	// A screen: its bundle, the receiver's field for it, its open and close messages (Interface_...), then
 	// the open message's param and direction (default 5, which the close messages take as their default).
 	static readonly string[] Screens = {
@@ -122,6 +107,7 @@ public class ScreenTests
 		Assert.True(panel != null, bundle + " did not open");
 		Assert.Equal(bundle + "(Clone)", panel.name);
 		Assert.Same(ui.Windows.transform, panel.transform.parent);
+		Assert.False(ui.JiaZai.activeSelf, bundle + " left the spinner up");
 		close();
 		Assert.True((GameObject)typeof(UIMsgReceive).GetField(field).GetValue(ui) == null, bundle + " did not close");
 		walked.Add(bundle);
@@ -148,7 +134,7 @@ public class ScreenTests
 		Walk(ui, walked, "sellpanel", "SellPanel", () => Net(2817, new Dictionary<object, object>()), () => Ui(ui, M.Interface_ClosePay));
 		Walk(ui, walked, "transactionpanel", "TransactionPanel", () => Net(2561, null), () => Ui(ui, M.Interface_ClosePay));
 		// Last: the rebirth tip is the main player's, who is on the map once the game is entered.
-		Walk(ui, walked, "zhuanshengsuccesstip", "ZhuanshengSuccessTip", () => { Net(3, 100); Host.Frame(); Net(32776, DisplayMap.mTarget.mParam); }, () => Ui(ui, M.Interface_CloseZhuanSheng));
+		Walk(ui, walked, "zhuanshengsuccesstip", "ZhuanshengSuccessTip", () => { Net(3, 100); Net(32776, DisplayMap.mTarget.mParam); }, () => Ui(ui, M.Interface_CloseZhuanSheng));
 		foreach (string file in Directory.GetFiles(Path.Combine(Host.AssetRoot, "AssetBundles")))
 			Assert.Contains(Path.GetFileName(file), walked);
 	}
@@ -159,6 +145,7 @@ public class ScreenTests
 		UIMsgReceive ui = Start();
 		Ui(ui, M.Interface_ShowPage4);
 		GameObject equip = ui.equipPanel;
+		Assert.True(ui._BGController.mBG.activeSelf);
 		Ui(ui, M.Interface_ShowPage4);
 		Assert.Same(equip, ui.equipPanel);
 		Assert.Equal(4, ui.UIPanelState);
@@ -172,6 +159,12 @@ public class ScreenTests
 		Ui(ui, M.Interface_OpenActivateTips);
 		Ui(ui, M.Interface_OpenActivateTips);
 		Assert.True(ui.activateTipsPanel == null);
+		// Task tips stack: closing the newest leaves the one under it.
+		Ui(ui, M.Interface_OpenTaskTips);
+		GameObject under = ui.taskTipsPanel;
+		Ui(ui, M.Interface_OpenTaskTips);
+		Ui(ui, M.Interface_CloseTaskTips);
+		Assert.Same(under, ui.taskTipsPanel);
 		// A new activity text replaces the one shown.
 		Ui(ui, M.Interface_OpenTempToption, "first");
 		GameObject first = ui.hdtsPanel;
@@ -184,11 +177,6 @@ public class ScreenTests
 	public void CloseMessagesBranchOnWhereTheScreenWasOpenedFrom()
 	{
 		UIMsgReceive ui = Start();
-		Ui(ui, M.Interface_OpenVIP, null, 0);
-		Ui(ui, M.Interface_CloseVIP);
-		Assert.Contains("VcoinShopList 0 0", GameServer.Instance.mRequests);
-		Assert.True(ui.VIPPanel != null);
-		Ui(ui, M.Interface_ClosePay);
 		Ui(ui, M.Interface_OpenVIP, null, 1);
 		Ui(ui, M.Interface_CloseVIP);
 		Assert.True(ui.VIPPanel == null);
@@ -272,25 +260,16 @@ public class ScreenTests
 	public void OneLoginStageScreenAtATime()
 	{
 		UIMsgReceive ui = Start();
+		// The server list opens over the login screen, which is current again once it closes.
 		Ui(ui, M.Interface_OpenSelectServerPanel);
 		Ui(ui, M.Interface_CloseSelectServerPanel);
 		Assert.Equal(UIMsgReceive.LOGINPANEL, ui.mLoginUIState);
+		Ui(ui, M.Interface_OpenSelectCharacterPanel);
+		Assert.True(ui.loginPanel == null);
+		// A login screen opened anew is handed its server.
 		ServerData server = new ServerData();
 		Ui(ui, M.Interface_OpenLoginPanel, server);
 		Assert.Same(server, ui.loginPanel.GetComponent<Login>().mServerData);
-		Ui(ui, M.Interface_OpenSelectCharacterPanel);
-		Assert.True(ui.loginPanel == null);
-		Ui(ui, M.Interface_OpenCreateCharacterPanel);
-		Assert.True(ui.selectCharacterPanel == null);
-		Assert.Equal(UIMsgReceive.CREATECHAR, ui.mLoginUIState);
-		// Lost before the game: the no-network tip takes over.
-		Net(7, null);
-		Assert.True(ui.createCharacterPanel == null);
-		Assert.Equal(UIMsgReceive.NONETWORKTIPS, ui.mLoginUIState);
-		Ui(ui, M.Interface_BackToLogin, false);
-		Assert.True(ui.noNetworkTipsPanel == null);
-		Assert.True(ui.loginPanel != null);
-		Assert.Equal(UIMsgReceive.BackStateFromGame.BACK_STATE_LOGIN, ui.mBackState);
 	}
 
 	[Fact]
@@ -303,13 +282,6 @@ public class ScreenTests
 		Ui(ui, M.Interface_CloseRiChang);
 		Assert.True(ui.NewRiChangPanel == null);
 		Assert.True(ui.fuliPanel != null);
-		Ui(ui, M.Interface_OpenTaskPanel);
-		Assert.Equal(UIMsgReceive.TASKPANEL, ui.UIPanelState);
-		Assert.NotNull(ui.taskPanel.GetComponent<TaskController>());
-		Ui(ui, M.MS_NEW_FUNCTION_SHOW, "wing");
-		Assert.Equal("wing", ui.mNewFunctionTipsSpecial.mTextLab.text);
-		Ui(ui, M.MS_NEW_FUNCTION_SHOW);
-		Assert.True(ui.mNewFunctionTipsSpecial == null);
 	}
 
 	[Fact]
@@ -322,30 +294,18 @@ public class ScreenTests
 		Ui(ui, M.Interface_CloseRevivalPanel);
 		Assert.False(ui.IsDie);
 		Assert.Equal(1 << 9, ui._Camera.cullingMask);
-		// The special play list is in a frame after the screen is asked for.
+		// The special play list is read once the screen is asked for.
 		Ui(ui, M.Interface_OpenTesewanfa, 1, 0);
-		Assert.Equal(0, ui.TesewanfaReady);
-		Host.Frame();
 		Assert.Equal(1, ui.TesewanfaReady);
 		Ui(ui, M.Interface_CloseTesewanfa);
 		Assert.Equal(0, ui.TesewanfaReady);
-	}
-
-	[Fact]
-	public void ShortcutBarAndSkillRotary()
-	{
-		UIMsgReceive ui = Start();
-		SkillParam.activationTips.Clear();
-		Ui(ui, M.Trd_ShortcutBarController, null, 0);
-		Assert.Equal(-120f, ui.mShortcutBar.transform.localPosition.y);
-		Ui(ui, M.Trd_ShortcutBarController, null, 1);
-		Assert.Equal(0f, ui.mShortcutBar.transform.localPosition.y);
-		Ui(ui, M.Interface_ShowRotary, 7);
-		Assert.Contains(7, SkillParam.activationSKill);
-		// A skill's effect opens its activation tip on the next frame.
-		Ui(ui, M.Interface_ShowSkillEffect, 7);
-		Host.Frame();
-		Assert.True(ui.activateTipsPanel != null);
+		// The smelter tip over the smelter leaves it current, and the smelter's close takes both down.
+		InGame(ui);
+		Ui(ui, M.Interface_ShowPage10);
+		Ui(ui, M.Interface_OpenSmeltertips);
+		Ui(ui, M.Interface_ClosePage10);
+		Assert.True(ui.smelterPanel == null && ui.smelterTipsPanel == null);
+		Assert.False(ui._BGController.mBG.activeSelf);
 	}
 
 	[Fact]

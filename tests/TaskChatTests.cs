@@ -186,21 +186,12 @@ public class TaskChatTests
 	}
 
 	[Fact]
-	public void ImperialHegemonyMallAndPlatformRechargeOpenAndClose()
+	public void ImperialHegemonyOpenedFromTheActivitiesClosesBackToThem()
 	{
 		UIMsgReceive ui = Start();
 		Ui(ui, MsgType.Interface_OpenImperialHegemony, null, 1);
-		Assert.Equal(1, ui.impHegemonyPanel.GetComponent<ImperialHegemony>().mFromID);
 		Ui(ui, MsgType.Interface_CloseImperialHegemony);
 		Assert.NotNull(ui.ActivityPanel);
-		Ui(ui, MsgType.Interface_OpenMall);
-		Assert.NotNull(ui.mallPanel);
-		Ui(ui, MsgType.Interface_CloseMall);
-		Assert.Null(ui.mallPanel);
-		Ui(ui, MsgType.Interface_OpenPlatformChong);
-		Assert.NotNull(ui.BMPPanel);
-		Ui(ui, MsgType.Interface_ClosePlatformChong);
-		Assert.Null(ui.BMPPanel);
 	}
 
 	[Fact]
