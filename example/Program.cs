@@ -38,6 +38,10 @@ public class Example
 		ui._LoginController.LittleMap = ui.littleMap.gameObject;
 		ui._tenLoopSound.AddComponent<AudioSource>();
 		ui._smelterTipsSound.AddComponent<AudioSource>();
+		Global.mUIOpenSound = receiver.AddComponent<AudioSource>();
+		// The items atlas whose "default" image stands in for a body that has none.
+		DisplayMap.GameItem = Child("GameItem", Root).AddComponent<tk2dSpriteCollectionData>();
+		DisplayMap.GameItem.spriteNames.Add("default");
 		ui.JiaZai.AddComponent<UIPanel>();
 		ui.JiaZai.SetActive(false);
 		ui.DieExp.SetActive(false);

@@ -263,10 +263,8 @@ public class DisplayTests
 	public void DeathImageDependsOnTheObjectType()
 	{
 		Begin();
-		DisplayMap.GameItem = new GameObject("items").AddComponent<tk2dSpriteCollectionData>();
-		DisplayMap.GameItem.spriteNames.Add("default");
 		int[] types = { 0, 501, 999, 502, 507 };
-		string[] images = { "anim h/4000/0", "anim e/10002/0", "anim e/10002/0", "items", "items" };
+		string[] images = { "anim h/4000/0", "anim e/10002/0", "anim e/10002/0", "GameItem", "GameItem" };
 		for (int i = 0; i < types.Length; i++)
 		{
 			Enter(2 + i, 10, 0).mObjectType = types[i];
