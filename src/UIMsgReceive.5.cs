@@ -39,6 +39,7 @@ public partial class UIMsgReceive : MonoBehaviour
 	public const int OFFLINE = 78;
 	public const int EIGHTDIAGRAMS = 84;
 	public const int IMPERIALHEGEMONY = 86;
+	public const int SELLPANEL = 66;
 	// Login-stage states, one open at a time (mLoginUIState).
 	public const int LOGINPANEL = 101;
 	public const int SELECTCHAR = 102;

@@ -9,9 +9,6 @@ using System.Collections.Generic;
 /// </summary>
 public partial class UIMsgReceive : MonoBehaviour
 {
-	// The sell screen's state, as PanelOut numbers it.
-	const int SELLPANEL = 66;
-
 	// The NPC shop's goods (2049, 2817) that the sell screen lists.
 	public object mShopGoods;
 	// The trade invitation that the main screen's trade button stands for (2560).
