@@ -4,13 +4,13 @@ using UnityEngine;
 
 /// <summary>
 /// The host's part: builds the scene that UIMsgReceive's public fields refer to, starts it, then
-/// reads `ui …`, `net …` and `frames n` lines and prints the screen after each line.
+/// reads `ui …`, `net …`, `click …` and `frames n` lines and prints the screen after each line.
 /// </summary>
 public class Example
 {
 	// The scene objects the receiver's fields refer to: plain objects, then controllers.
 	static readonly string[] SceneObjects = { "JiaZai", "DieExp", "Windows", "Windows_BG", "leftAnchor", "rightAnchor", "mTaskTips", "FCM", "_smelterTipsSound", "_tenLoopSound" };
-	static readonly string[] SceneControllers = { "_BGController", "_LoginController", "littleMap", "_ChatMessage", "_DisplayGround", "_GamePanelController", "_GamePanelOut", "_xmlDataParse", "_dialogController", "_dialogControllerSpecial", "_gameMsgReceive", "itemTipPanel", "loadController", "mShortcutBar", "mChinaLimitTipsLab", "_Camera", "_UICamera", "_GameCameraEffect", "mHotKey", "m_Recieve" };
+	static readonly string[] SceneControllers = { "_BGController", "_LoginController", "littleMap", "_ChatMessage", "_DisplayGround", "_GamePanelController", "_GamePanelOut", "_xmlDataParse", "_dialogController", "_dialogControllerSpecial", "_gameMsgReceive", "itemTipPanel", "loadController", "mShortcutBar", "mChinaLimitTipsLab", "_Camera", "_UICamera", "_GameCameraEffect", "mHotKey", "m_Recieve", "GameItem" };
 
 	public static GameObject Root;
 
@@ -33,16 +33,16 @@ public class Example
 		// The left task panel sits beside its escort-time twin.
 		ui.LeftTaskPanel = Child("LeftTaskPanel", Root);
 		Child("2_ShouFang_DrawCall1", Root);
-		Rotary._LeftTopController = ui._DisplayGround._LeftTopController;
 		ui._LoginController.GameCon = ui._GamePanelController.gameObject;
 		ui._LoginController.LittleMap = ui.littleMap.gameObject;
 		ui._tenLoopSound.AddComponent<AudioSource>();
 		ui._smelterTipsSound.AddComponent<AudioSource>();
-		Global.mUIOpenSound = receiver.AddComponent<AudioSource>();
-		// The items atlas whose "default" image stands in for a body that has none.
-		DisplayMap.GameItem = Child("GameItem", Root).AddComponent<tk2dSpriteCollectionData>();
-		DisplayMap.GameItem.spriteNames.Add("default");
+		receiver.AddComponent<AudioSource>();
+		ui.GameItem.spriteNames.Add("default");
+		// The panels that set their depth.
 		ui.JiaZai.AddComponent<UIPanel>();
+		ui.FCM.AddComponent<UIPanel>();
+		ui.loadController.gameObject.AddComponent<UIPanel>();
 		ui.JiaZai.SetActive(false);
 		ui.DieExp.SetActive(false);
 		ui.FCM.SetActive(false);
@@ -87,6 +87,22 @@ public class Example
 			Print(node.GetChild(i), path);
 	}
 
+	// The active object of that name under node, or null.
+	static GameObject Find(Transform node, string name)
+	{
+		if (!node.gameObject.activeSelf)
+			return null;
+		if (node.gameObject.name == name)
+			return node.gameObject;
+		for (int i = 0; i < node.childCount; i++)
+		{
+			GameObject found = Find(node.GetChild(i), name);
+			if (found != null)
+				return found;
+		}
+		return null;
+	}
+
 	public static void Main()
 	{
 		UIMsgReceive ui = BuildScene();
@@ -120,9 +136,20 @@ public class Example
 				GameServer.Instance.Push(int.Parse(words[1]), value);
 			else if (words[0] == "frames" && words.Length > 1)
 				frames = int.Parse(words[1]);
+			else if (words[0] == "click" && words.Length > 1)
+			{
+				string name = line.Trim().Substring(6).Trim();
+				GameObject target = Find(Root.transform, name);
+				if (target == null)
+				{
+					Console.WriteLine("no active object named " + name);
+					continue;
+				}
+				UIEventListener.Click(target);
+			}
 			else
 			{
-				Console.WriteLine("usage: ui <MsgType member or number> [value] | net <number> [value] | frames <n>");
+				Console.WriteLine("usage: ui <MsgType member or number> [value] | net <number> [value] | click <object name> | frames <n>");
 				continue;
 			}
 			for (int i = 0; i < frames; i++)

@@ -10,8 +10,8 @@ public class ActivityController : MonoBehaviour
 	// The activity page shown, the open message's param.
 	public int mActivityType;
 	public Dictionary<int, int> mActivityNum = new Dictionary<int, int>();
-	// Countdown notices (4098) received.
-	public int mCountDownNum;
+	// The activity countdown (4098) as the client keeps it.
+	public object mCountDown;
 
 	public void RecieveActivity()
 	{
@@ -25,6 +25,6 @@ public class ActivityController : MonoBehaviour
 
 	public void CountDown()
 	{
-		mCountDownNum++;
+		mCountDown = Global.mInterClient.mActivityCountDown;
 	}
 }

@@ -5,6 +5,9 @@ using UnityEngine;
 /// </summary>
 public class ActivityTips : MonoBehaviour
 {
+	// What the tip was opened with.
+	public object mParam;
+
 	// Closed through its close message, which passes isDestroy on to ClosePanel.
 	public void CloseActivity(bool isDestroy)
 	{

@@ -5,7 +5,10 @@ using UnityEngine;
 /// </summary>
 public class ChangItemTips : MonoBehaviour
 {
-	// The change button. The tip is handed no item to change, so the click only closes it.
+	// The item the tip offers to change.
+	public object mItem;
+
+	// The change button: the tip closes.
 	public void ChangeItem_Click()
 	{
 		CloseChange(true);

@@ -79,7 +79,7 @@ public static class DisplayMap
 		}
 	}
 
-	static void PutOut(tk2dSprite sprite)
+	public static void PutOut(tk2dSprite sprite)
 	{
 		sprite.gameObject.SetActive(false);
 		sprite.Collection = null;

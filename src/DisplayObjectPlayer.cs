@@ -76,6 +76,26 @@ public class DisplayObjectPlayer : DisplayPixesObject
 		}
 		mPlayer.next();
 		mPlayer.draw(mCloth, mWeapon, mWing, mMount, mObjectType);
+		PutOutLost();
+	}
+
+	// Draw leaves a layer with no art for the action as it was, so it is put out here: the weapon
+	// while mounted or dying, the mount while not mounted, and a layer with no dress.
+	void PutOutLost()
+	{
+		int action = mPlayer.Action;
+		bool mounted = action == DisplayGameObject.PLAYER_ACTION_MOUNT_IDLE || action == DisplayGameObject.PLAYER_ACTION_MOUNT_RUN;
+		tk2dSprite[] layers = { mCloth, mWeapon, mWing, mMount };
+		for (int i = 0; i < layers.Length; i++)
+		{
+			bool lost = mPlayer.isDress(i) <= 0
+				|| (i == DisplayGameObject.PLAYER_TYPE_WEAPON && (mounted || action == DisplayGameObject.PLAYER_ACTION_DIE))
+				|| (i == DisplayGameObject.PLAYER_TYPE_MOUNT && !mounted);
+			if (lost)
+			{
+				DisplayMap.PutOut(layers[i]);
+			}
+		}
 	}
 
 	static float Approach(float from, float to, float step)

@@ -18,8 +18,8 @@ public class Equip : MonoBehaviour
 	}
 
 	public EquipMode mMode;
-	// Times the portable shop was told to set up its shop (6144, which brings no data).
-	public int mInitShopNum;
+	// The portable shop's shop (6144), as the client keeps it.
+	public object mShopID;
 	// Positions whose item changed (1024, 2052); the screen redraws these slots.
 	public List<int> mChangedItems = new List<int>();
 
@@ -39,6 +39,6 @@ public class Equip : MonoBehaviour
 
 	public void InitShopID()
 	{
-		mInitShopNum++;
+		mShopID = Global.mInterClient.mShopID;
 	}
 }

@@ -1,14 +1,14 @@
 using UnityEngine;
 
 /// <summary>
-/// The main screen's EXP bar.
+/// The main screen's EXP bar: the main character's EXP.
 /// </summary>
 public class ExpBar : MonoBehaviour
 {
-	public int mUpdates;
+	public int mExp;
 
 	public void ExpUpdate()
 	{
-		mUpdates++;
+		mExp = Global.mInterClient.mMainCharacter.mExp;
 	}
 }

@@ -7,4 +7,6 @@ using UnityEngine;
 public class FBCOUNTTIME : MonoBehaviour
 {
 	public GameObject TimeAnchor;
+	// The time left, as the last 32774 gave it.
+	public int mLimitTime;
 }

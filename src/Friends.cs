@@ -1,20 +1,20 @@
 using UnityEngine;
 
 /// <summary>
-/// The friends screen (Interface_ShowPage2). Message 512 reaches it without data: the screen drops
-/// what it shows and sets itself up again.
+/// The friends screen (Interface_ShowPage2). On message 512 it drops what it shows and takes the
+/// friends the client keeps.
 /// </summary>
 public class Friends : MonoBehaviour
 {
-	public bool mInit;
+	public object mFriends;
 
 	public void clearData()
 	{
-		mInit = false;
+		mFriends = null;
 	}
 
 	public void setInitData()
 	{
-		mInit = true;
+		mFriends = Global.mInterClient.mFriends;
 	}
 }

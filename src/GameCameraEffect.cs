@@ -9,9 +9,11 @@ public class GameCameraEffect : MonoBehaviour
 	public static bool Out, ShakeOpen;
 	public static GameObject mMapLoading;
 
+	// The camera is back on the map, and the login screen's music stops.
 	public static void InMap()
 	{
 		Out = false;
+		Global.uiMsgReceive._LoginController.GetComponent<AudioSource>().Stop();
 	}
 
 	public static void DestroyMapLoading()

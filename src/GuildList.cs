@@ -1,15 +1,14 @@
 using UnityEngine;
 
 /// <summary>
-/// The guild screen's page listing the guilds. Message 1536 reaches it without data; it counts the
-/// refreshes it has been asked for.
+/// The guild screen's page listing the guilds (1536), as the client keeps them.
 /// </summary>
 public class GuildList : MonoBehaviour
 {
-	public int mListNum;
+	public object mGuildList;
 
 	public void setGuildListData()
 	{
-		mListNum++;
+		mGuildList = Global.mInterClient.mGuildList;
 	}
 }

@@ -9,6 +9,7 @@ public class InterGhost
 	public int mJob;
 	public int mSex;
 	public int mLevel;
+	public int mExp;
 	public int mNameColor;
 	public string mGuildName = string.Empty;
 	public int mLoadtime;

@@ -31,6 +31,13 @@ public class LoginController : MonoBehaviour
 		mServerFullTips.AddComponent<UILabel>().text = "服务器已满，请稍后再试！";
 	}
 
+	// Until the game is entered its controls and minimap are hidden.
+	void Start()
+	{
+		GameCon.SetActive(false);
+		LittleMap.SetActive(false);
+	}
+
 	GameObject AddChild(string childName, bool active)
 	{
 		GameObject go = new GameObject(childName);
@@ -39,10 +46,23 @@ public class LoginController : MonoBehaviour
 		return go;
 	}
 
-	// The connection is up: log in.
+	// The connection is up: log in. The last login's tips go, and the login effect plays until the
+	// result comes.
 	public void Connect()
 	{
+		HideTips();
+		if (Global.uiMsgReceive.loginPanel != null)
+		{
+			Global.uiMsgReceive.loginPanel.GetComponent<Login>().mTeXiao.SetActive(true);
+		}
 		Global.mInterClient.Login();
+	}
+
+	// The login-failed and server-full tips go.
+	public void HideTips()
+	{
+		mAuthenTips.SetActive(false);
+		mServerFullTips.SetActive(false);
 	}
 
 	public void ListCharacter()

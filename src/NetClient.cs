@@ -10,10 +10,17 @@ namespace InterClient
 	/// </summary>
 	public class NetClient
 	{
+		// The platform's answer to CheckSession: true while the session still holds.
+		public const int SESSION_VALID = 4609;
+
 		public List<InterGhost> mCharList = new List<InterGhost>();
 		public InterGhost mMainCharacter = new InterGhost();
 		public InterMap mMap = new InterMap();
 		public string mBlackBoardMsg = string.Empty;
+		// What the screens' messages carry, kept for the screen that shows it: the team's info (256)
+		// and state (257), the friends (512), the guilds (1536), the activity countdown (4098), the
+		// portable shop's id (6144) and the last strengthen result (34052).
+		public object mTeamInfo, mTeamState, mFriends, mGuildList, mActivityCountDown, mShopID, mIntensify;
 
 		public void Connect()
 		{
@@ -44,10 +51,18 @@ namespace InterClient
 			}
 			switch (msgType)
 			{
+			case 1:
+				if (param is int && (int)param == 100)
+				{
+					Global.uiMsgReceive.LoginTime = System.DateTime.Now.ToUniversalTime().Ticks;
+				}
+				break;
 			case 2:
-				// The character list arrives as the characters, comma separated, each its name and
-				// optionally ':' and its class (JobType).
-				mCharList.Clear();
+				// The character list arrives as the characters, comma separated, each
+				// name[:class[:level[:cloth[:weapon]]]] (class: JobType). A new list is a new object,
+				// and the first character is chosen again.
+				mCharList = new List<InterGhost>();
+				Global.uiMsgReceive._LoginController.mCharIndex = 0;
 				string names = param as string;
 				if (!string.IsNullOrEmpty(names))
 				{
@@ -62,6 +77,18 @@ namespace InterClient
 						{
 							int.TryParse(parts[1], out ghost.mJob);
 						}
+						if (parts.Length > 2)
+						{
+							int.TryParse(parts[2], out ghost.mLevel);
+						}
+						if (parts.Length > 3)
+						{
+							int.TryParse(parts[3], out ghost.mCloth);
+						}
+						if (parts.Length > 4)
+						{
+							int.TryParse(parts[4], out ghost.mWeapon);
+						}
 						mCharList.Add(ghost);
 					}
 				}
@@ -73,9 +100,42 @@ namespace InterClient
 					Receive(GameMsgType.ENTERGAME, mMainCharacter, 0, true);
 				}
 				break;
+			case 256:
+				mTeamInfo = param;
+				break;
+			case 257:
+				mTeamState = param;
+				break;
+			case 512:
+				mFriends = param;
+				break;
+			case 1536:
+				mGuildList = param;
+				break;
+			case 1537:
+			case 1539:
+				// The main character's guild, as its guild pages show it.
+				mMainCharacter.mGuildName = param as string ?? string.Empty;
+				break;
+			case 3080:
+				mMainCharacter.mExp += (int)param;
+				break;
+			case 4098:
+				mActivityCountDown = param;
+				break;
+			case 6144:
+				mShopID = param;
+				break;
+			case 34052:
+				mIntensify = param;
+				break;
 			case 32775:
 				mBlackBoardMsg = param as string ?? string.Empty;
 				break;
+			case SESSION_VALID:
+				// The platform answers on the main thread, as Unity's messages to a scene object do.
+				Global.uiMsgReceive.m_Recieve.SessionChecked((bool)param);
+				return;
 			}
 			lock (Global.uiMsgReceive.queue)
 			{
@@ -107,11 +167,6 @@ namespace InterClient
 		public void DeleteCharacter(string name)
 		{
 			Send("DeleteCharacter", name);
-		}
-
-		public void CreateCharacter(string name, int job, int sex)
-		{
-			Send("CreateCharacter", name, job, sex);
 		}
 
 		public void CheckSession()
@@ -159,14 +214,14 @@ namespace InterClient
 			Send("VcoinShopList", type, page);
 		}
 
-		// Leaving the game: the map and the main character are dropped; the account's list stays.
+		// Leaving the game: the map is dropped; the main character stays until another is started,
+		// and the account's list stays.
 		public void DestroyTheEnd()
 		{
 			lock (mMap.mGhosts)
 			{
 				mMap.mGhosts.Clear();
 			}
-			mMainCharacter = new InterGhost();
 			mBlackBoardMsg = string.Empty;
 		}
 	}

@@ -1,14 +1,14 @@
 using UnityEngine;
 
 /// <summary>
-/// The role attribute screen's controller: it keeps the character it shows (769) and counts the
-/// strengthen results (34052). mLoader loads the character animations it shows.
+/// The role attribute screen's controller: it keeps the character it shows (769) and the last
+/// strengthen result (34052). mLoader loads the character animations it shows.
 /// </summary>
 public class RoleAttribute : MonoBehaviour
 {
 	public InterSource.NetLoaderAnimation mLoader;
 	public InterGhost mRole;
-	public int mIntensifyNum;
+	public object mIntensify;
 
 	public void loadData()
 	{
@@ -17,6 +17,6 @@ public class RoleAttribute : MonoBehaviour
 
 	public void Intensify()
 	{
-		mIntensifyNum++;
+		mIntensify = Global.mInterClient.mIntensify;
 	}
 }

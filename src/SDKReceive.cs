@@ -9,4 +9,10 @@ public class SDKReceive : MonoBehaviour
 	{
 		Global.mInterClient.CheckSession();
 	}
+
+	// The answer to isSessionValid: a session that holds connects again, else back to the login.
+	public void SessionChecked(bool valid)
+	{
+		Global.uiMsgReceive.IsBackToLogin(valid);
+	}
 }

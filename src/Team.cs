@@ -1,21 +1,21 @@
 using UnityEngine;
 
 /// <summary>
-/// The team screen's controller. The team messages (256 info, 257 status) reach it without data;
-/// it counts the refreshes it has been asked for.
+/// The team screen's controller: it shows the team's info (256) and state (257) as the client keeps
+/// them.
 /// </summary>
 public class Team : MonoBehaviour
 {
-	public int mInfoNum;
-	public int mStaNum;
+	public object mInfo;
+	public object mState;
 
 	public void setInfoData()
 	{
-		mInfoNum++;
+		mInfo = Global.mInterClient.mTeamInfo;
 	}
 
 	public void setStaData()
 	{
-		mStaNum++;
+		mState = Global.mInterClient.mTeamState;
 	}
 }

@@ -92,7 +92,8 @@ public partial class UIMsgReceive : MonoBehaviour {
         CleanSelectCharData();
     }
 
-    void CleanSelectCharData()
+    // Clears the game's screens, tips, map and data; toSelect then goes on to character select.
+    void CleanSelectCharData(bool toSelect = true)
     {
         ClearEventTrigger();
         //清空登陆界面背景音乐
@@ -287,12 +288,15 @@ public partial class UIMsgReceive : MonoBehaviour {
         {
             _GamePanelController.mBigNews.gameObject.SetActive(false);
         }
+        if (toSelect)
+        {
         // The login controller is entered before the panel is told to return to character select.
         _LoginController.EnterGame();
 
         //界面回选人
         param.msgType = UIMessageType.BackToSelectCharPanel;
         uiToui(param);
+        }
 
         if (mPubGuideTip != null)
             mPubGuideTip.On_Destroy(true);

@@ -87,6 +87,8 @@ public partial class UIMsgReceive : MonoBehaviour
 	public GameCameraEffect _GameCameraEffect;
 	public HotKey mHotKey;
 	public SDKReceive m_Recieve;
+	// The items atlas, whose "default" image stands in for a body that has none.
+	public tk2dSpriteCollectionData GameItem;
 
 	// Open screens and tips.
 	public GameObject FuFeiChouJiangPanel, ActivityPanel, BMPPanel, BOSSPanel, BonusItemPanel, ChouJiangPanel, CzJlPanel, DepotPanel, GameInstPanel;
@@ -166,6 +168,11 @@ public partial class UIMsgReceive : MonoBehaviour
 
 	void Start()
 	{
+		// What the game reaches through statics comes from the scene: the top-left panel, the sound
+		// of a screen opening (this object's) and the items atlas.
+		Rotary._LeftTopController = _DisplayGround._LeftTopController;
+		Global.mUIOpenSound = GetComponent<AudioSource>();
+		DisplayMap.GameItem = GameItem;
 		Global.mInterClient = new NetClient();
 		Global.mInterClient.Connect();
 		InterSource.Msgparam param = new InterSource.Msgparam();

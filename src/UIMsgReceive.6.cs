@@ -26,10 +26,11 @@ public partial class UIMsgReceive : MonoBehaviour
 	}
 
 	// A screen of the window becomes UIPanelState, its bundle kept under that state for UnloadAsset. A
-	// second-level screen (SecPanel) hides the other players until PanelOut shows them again.
-	GameObject OpenScreen(AssetInfo info, int state)
+	// second-level screen (SecPanel) hides the other players until PanelOut shows them again. A screen
+	// still open (open) stays the one screen.
+	GameObject OpenScreen(AssetInfo info, int state, GameObject open = null)
 	{
-		GameObject tmpObj = AddWindow(info);
+		GameObject tmpObj = open != null ? open : AddWindow(info);
 		UIPanelState = state;
 		stateUrlMap[state] = info.mUrl;
 		if (SecPanel)
@@ -41,10 +42,10 @@ public partial class UIMsgReceive : MonoBehaviour
 		return tmpObj;
 	}
 
-	// A panel over the screens, with no screen state.
-	GameObject OpenOverlay(AssetInfo info)
+	// A panel over the screens, with no screen state; one still open (open) stays the one panel.
+	GameObject OpenOverlay(AssetInfo info, GameObject open = null)
 	{
-		GameObject tmpObj = AddWindow(info);
+		GameObject tmpObj = open != null ? open : AddWindow(info);
 		JiaZai.SetActive(false);
 		return tmpObj;
 	}
@@ -90,6 +91,7 @@ public partial class UIMsgReceive : MonoBehaviour
 		{
 		case ACTIPS:
 			activityTipsPanel = tmpObj;
+			activityTipsPanel.GetComponent<ActivityTips>().mParam = info.mParam;
 			_ChatMessage.isShowingActTip = true;
 			break;
 		case EQTIPS:
@@ -100,7 +102,11 @@ public partial class UIMsgReceive : MonoBehaviour
 			taskTipsPanel = tmpObj;
 			mTSTIPSList.Add(tmpObj);
 			break;
-		case CITIPS: changItemTipsPanel = tmpObj; break;
+		case CITIPS:
+			// The param is the open message; its param is the item to change.
+			changItemTipsPanel = tmpObj;
+			changItemTipsPanel.GetComponent<ChangItemTips>().mItem = ((InterSource.Msgparam)info.mParam).param;
+			break;
 		case VIPALERT: vipalertPanel = tmpObj; break;
 		case HDTSMSG: hdtsPanel = tmpObj; break;
 		case ZHUANSHENSUCESS: ZhuanshengSuccessTip = tmpObj; break;
@@ -109,9 +115,36 @@ public partial class UIMsgReceive : MonoBehaviour
 		SetDepth(tmpObj, 10);
 	}
 
-	// Opens a login-stage screen; the caller keeps mLoginUIState.
+	// The login-stage screens, of which one is open at a time.
+	static readonly int[] LoginScreens = { LOGINPANEL, SELECTCHAR, CREATECHAR, SELECTSERV, NONETWORKTIPS, CONNECTAGAINTIPS };
+
+	GameObject LoginScreen(int state)
+	{
+		switch (state)
+		{
+		case LOGINPANEL: return loginPanel;
+		case SELECTCHAR: return selectCharacterPanel;
+		case CREATECHAR: return createCharacterPanel;
+		case SELECTSERV: return selectServerPanel;
+		case NONETWORKTIPS: return noNetworkTipsPanel;
+		case CONNECTAGAINTIPS: return connectAgainTipsPanel;
+		}
+		return null;
+	}
+
+	// Opens a login-stage screen, which closes any other; the caller keeps mLoginUIState.
 	public void OpenLoginUI(int state, object param)
 	{
+		if (System.Array.IndexOf(LoginScreens, state) >= 0)
+		{
+			foreach (int screen in LoginScreens)
+			{
+				if (screen != state && LoginScreen(screen) != null)
+				{
+					ClosePanel(screen, true);
+				}
+			}
+		}
 		string name = null;
 		switch (state)
 		{
@@ -140,8 +173,14 @@ public partial class UIMsgReceive : MonoBehaviour
 			loginPanel = tmpObj;
 			loginPanel.GetComponent<Login>().Init(info.mParam as ServerData);
 			break;
-		case SELECTCHAR: selectCharacterPanel = tmpObj; break;
-		case CREATECHAR: createCharacterPanel = tmpObj; break;
+		case SELECTCHAR:
+			selectCharacterPanel = tmpObj;
+			_LoginController.HideTips();
+			break;
+		case CREATECHAR:
+			createCharacterPanel = tmpObj;
+			_LoginController.HideTips();
+			break;
 		case SELECTSERV: selectServerPanel = tmpObj; break;
 		case NONETWORKTIPS: noNetworkTipsPanel = tmpObj; break;
 		case CONNECTAGAINTIPS: connectAgainTipsPanel = tmpObj; break;
@@ -157,7 +196,7 @@ public partial class UIMsgReceive : MonoBehaviour
 	/// <summary>
 	/// Closes a tip or a login-stage screen by its state. isDestroy also unloads its bundle; false keeps
 	/// the bundle for the next open. TipsNum is left as it is. Closing the current login-stage screen
-	/// makes the login screen current again while it is open.
+	/// makes the one still open, if any, current.
 	/// </summary>
 	public void ClosePanel(int state, bool isDestroy)
 	{
@@ -199,7 +238,14 @@ public partial class UIMsgReceive : MonoBehaviour
 		}
 		if (state == mLoginUIState)
 		{
-			mLoginUIState = loginPanel != null ? LOGINPANEL : 0;
+			mLoginUIState = 0;
+			foreach (int screen in LoginScreens)
+			{
+				if (LoginScreen(screen) != null)
+				{
+					mLoginUIState = screen;
+				}
+			}
 		}
 	}
 
@@ -208,40 +254,16 @@ public partial class UIMsgReceive : MonoBehaviour
 	#region leaving the game
 
 	/// <summary>
-	/// Back to the login screen: the connection is dropped, and isIn (the player is in the game) also
-	/// closes the game's screens, tips and map first.
+	/// Back to the login screen: the connection is dropped and, whether the player is in the game
+	/// (isIn) or not, the game's screens, tips, map and data are cleared as for character select.
 	/// </summary>
 	public void BackToLogin(bool isIn)
 	{
-		ClearEventTrigger();
-		_LoginController.mCheckNet = false;
-		mDelayDialog = false;
 		mBackState = BackStateFromGame.BACK_STATE_LOGIN;
 		mBgState = BgState.STATE_LOGIN;
-		if (isIn)
-		{
-			// ClosePanel leaves TipsNum as it is, so it is cleared after the loop.
-			foreach (int num in TipsNum)
-			{
-				ClosePanel(num, true);
-			}
-			TipsNum.Clear();
-			CloseTips();
-			DestroyGuildTipsPanel();
-			PanelOut(false);
-			if (DisplayMap.mTarget != null)
-			{
-				DisplayMap.mTarget.DestroyTheEnd(true);
-				Destroy(DisplayMap.mTarget.gameObject);
-			}
-			DisplayMap.CleanData(false);
-			DisplayMap.DestroyTheEnd(false);
-			_DisplayGround.isingame = false;
-			_LoginController.GameCon.SetActive(false);
-			_LoginController.LittleMap.SetActive(false);
-			DieExp.SetActive(false);
-		}
-		Global.mInterClient.DestroyTheEnd();
+		CleanSelectCharData(false);
+		_LoginController.mCheckNet = false;
+		mDelayDialog = false;
 		_LoginController.ShowStaticBG();
 		PlayDengLuSound();
 		InterSource.Msgparam param = new InterSource.Msgparam();
@@ -418,10 +440,12 @@ public partial class UIMsgReceive : MonoBehaviour
 		FriendsopenFlag = true;
 	}
 
+	// The param is the open message; its param is the other player's information.
 	void loadPlayerProperty(AssetInfo info)
 	{
 		PlayerPropertyPanel = OpenScreen(info, PLATERPROPERTY);
 		PlayerProperty = PlayerPropertyPanel.GetComponent<OtherPlayerProperty>();
+		PlayerProperty.mPlayer = ((InterSource.Msgparam)info.mParam).param;
 		PlayerPropertyFlag = true;
 	}
 
@@ -536,7 +560,7 @@ public partial class UIMsgReceive : MonoBehaviour
 
 	void loadTesewanfaPanel(AssetInfo info)
 	{
-		tesewanfaPanel = OpenScreen(info, 69);
+		tesewanfaPanel = OpenScreen(info, 69, tesewanfaPanel);
 		tesewanfaPanel.GetComponent<TesewanfaPanel>().mFromID = (int)info.mParam;
 		TesewanfaPanelopenFlag = true;
 	}
@@ -652,17 +676,17 @@ public partial class UIMsgReceive : MonoBehaviour
 
 	void loadUISettingPanel(AssetInfo info)
 	{
-		uiSettingPanel = OpenOverlay(info);
+		uiSettingPanel = OpenOverlay(info, uiSettingPanel);
 	}
 
 	void loadEffectSettingPanel(AssetInfo info)
 	{
-		effectSettingPanel = OpenOverlay(info);
+		effectSettingPanel = OpenOverlay(info, effectSettingPanel);
 	}
 
 	void loadMusicSettingPanel(AssetInfo info)
 	{
-		musicSettingPanel = OpenOverlay(info);
+		musicSettingPanel = OpenOverlay(info, musicSettingPanel);
 	}
 
 	// The param is the shop page (2 the guild shop); none is the first page.
@@ -673,9 +697,22 @@ public partial class UIMsgReceive : MonoBehaviour
 		MallopenFlag = true;
 	}
 
+	// Opened to whisper (isChatPersonal) the param is the target; to show equipment (isShowEquip), the
+	// equipment.
 	void loadChat(AssetInfo info)
 	{
 		chatPanel = OpenScreen(info, 12);
+		Chat chat = chatPanel.GetComponent<Chat>();
+		if (isChatPersonal)
+		{
+			chat.mTarget = (string)info.mParam;
+		}
+		if (isShowEquip)
+		{
+			chat.mShowEquip = info.mParam;
+		}
+		isChatPersonal = false;
+		isShowEquip = false;
 		ChatopneFlag = true;
 	}
 
@@ -812,10 +849,11 @@ public partial class UIMsgReceive : MonoBehaviour
 		impHegemonyOpenFlag = true;
 	}
 
-	// The rune tip, from Update's activation queue or from its open message.
+	// The rune tip, from Update's activation queue (the param, its skill) or from its open message.
 	void loadActivateTips(AssetInfo info)
 	{
-		activateTipsPanel = OpenOverlay(info);
+		activateTipsPanel = OpenOverlay(info, activateTipsPanel);
+		activateTipsPanel.GetComponent<ActivateTips>().mSkill = info.mParam;
 		stateUrlMap[AVATIPS] = info.mUrl;
 		SetDepth(activateTipsPanel, 10);
 	}
@@ -829,9 +867,11 @@ public partial class UIMsgReceive : MonoBehaviour
 		TeamReqopenFlag = true;
 	}
 
+	// The param holds the countdown's limittime; a countdown still open takes the new time.
 	void loadFBCOUNT(AssetInfo info)
 	{
-		fbcounttimePanel = OpenOverlay(info);
+		fbcounttimePanel = OpenOverlay(info, fbcounttimePanel);
+		fbcounttimePanel.GetComponent<FBCOUNTTIME>().mLimitTime = (int)((System.Collections.Generic.Dictionary<object, object>)info.mParam)["limittime"];
 		fbcountopenFlag = true;
 	}
 

@@ -46,6 +46,12 @@ public partial class UIMsgReceive : MonoBehaviour
 
 	IEnumerator OnEnterGame()
 	{
+		// The game shows: its controls, the minimap and the level, with no login background or music.
+		_LoginController.GameCon.SetActive(true);
+		_LoginController.LittleMap.SetActive(true);
+		_LoginController.mBg.SetActive(false);
+		_DisplayGround._LeftTopController.RebornlevelUp();
+		GameCameraEffect.InMap();
 		// The main character is in a frame later; then its mounts are asked for.
 		yield return null;
 		GetMountData();
@@ -146,8 +152,13 @@ public partial class UIMsgReceive : MonoBehaviour
 		mMainPower = (int)power;
 	}
 
+	// An empty task message is dropped.
 	void InsertTask(object task)
 	{
+		if(string.IsNullOrEmpty((string)task))
+		{
+			return;
+		}
 		_xmlDataParse.InsertTask((string)task);
 		InterSource.Msgparam msg = new InterSource.Msgparam();
 		msg.msgType = (int)MsgType.Interface_UpdateTaskData;

@@ -27,6 +27,22 @@ public class XmlDataParse : MonoBehaviour
 		TaskButtonClick();
 	}
 
+	void Start()
+	{
+		UIEventListener.Get(TaskButtonBG.gameObject).onClick = OnTaskClick;
+		UIEventListener.Get(TeamButtonBG.gameObject).onClick = OnTeamClick;
+	}
+
+	void OnTaskClick(GameObject go)
+	{
+		TaskButtonClick();
+	}
+
+	void OnTeamClick(GameObject go)
+	{
+		TeamButtonClick();
+	}
+
 	UISprite AddTab(string tabName)
 	{
 		GameObject go = new GameObject(tabName);
@@ -38,6 +54,13 @@ public class XmlDataParse : MonoBehaviour
 	{
 		TaskButtonBG.spriteName = "an1";
 		TeamButtonBG.spriteName = "an2";
+	}
+
+	// The team tab becomes the selected one, so the team messages (256, 257) ask for the team.
+	public void TeamButtonClick()
+	{
+		TaskButtonBG.spriteName = "an2";
+		TeamButtonBG.spriteName = "an1";
 	}
 
 	// A task the server sent replaces the one with its id, or joins the list.

@@ -246,10 +246,12 @@ public class DisplayTests
 	}
 
 	[Fact]
-	public void WeaponIsHiddenWhileMounted()
+	public void ALayerWithNoArtForTheActionIsPutOut()
 	{
 		Begin();
 		DisplayObjectPlayer p = Enter(2, 10, 20);
+		Host.Frame();
+		Assert.True(p.mWeapon.gameObject.activeSelf);
 		p.mPlayer.dress(DisplayGameObject.PLAYER_TYPE_MOUNT, 5);
 		p.mPlayer.Action = DisplayGameObject.PLAYER_ACTION_MOUNT_IDLE;
 		Host.Frame();
@@ -257,6 +259,19 @@ public class DisplayTests
 		Assert.Equal("anim m/5/8", p.mMount.Collection.name);
 		Assert.False(p.mWeapon.gameObject.activeSelf);
 		Assert.Null(p.mPlayer.mDressCache[1][8]);
+		// Dismounted, the mount goes and the weapon is back; dying, the weapon goes.
+		p.mPlayer.Action = DisplayGameObject.PLAYER_ACTION_IDLE;
+		Host.Frame();
+		Assert.False(p.mMount.gameObject.activeSelf);
+		Assert.True(p.mWeapon.gameObject.activeSelf);
+		p.mPlayer.Action = DisplayGameObject.PLAYER_ACTION_DIE;
+		Host.Frame();
+		Assert.False(p.mWeapon.gameObject.activeSelf);
+		// A layer whose dress becomes 0 goes.
+		p.mPlayer.Action = DisplayGameObject.PLAYER_ACTION_IDLE;
+		p.mPlayer.dress(DisplayGameObject.PLAYER_TYPE_CLOTH, 0);
+		Host.Frame();
+		Assert.False(p.mCloth.gameObject.activeSelf);
 	}
 
 	[Fact]

@@ -20,6 +20,8 @@ public class LoginTests
 		UIMsgReceive ui = Start();
 		Net(0, 0);
 		Assert.Contains("Login", GameServer.Instance.mRequests);
+		// The login effect plays from the request until the result.
+		Assert.True(ui.loginPanel.GetComponent<Login>().mTeXiao.activeSelf);
 
 		Net(0, 1);
 		Assert.NotNull(ui.noNetworkTipsPanel);
@@ -122,21 +124,55 @@ public class LoginTests
 	}
 
 	[Fact]
+	public void ChoosingTheSecondCharacterAndStartingEntersWithIt()
+	{
+		UIMsgReceive ui = Start();
+		Net(2, "Hero,Mage");
+		SelectCharacter select = ui.selectCharacterPanel.GetComponent<SelectCharacter>();
+		Assert.Equal("Mage", select.mEntries[1].GetComponent<UILabel>().text);
+		UIEventListener.Click(select.mEntries[1]);
+		UIEventListener.Click(select.mStart);
+		Assert.Contains("StartGame Mage", GameServer.Instance.mRequests);
+		Net(3, 100);
+		Assert.Equal("Mage", DisplayMap.mTarget.mName);
+	}
+
+	[Fact]
+	public void TheListCarriesEachCharactersLevelAndBody()
+	{
+		UIMsgReceive ui = Start();
+		ui._LoginController.mCharIndex = 1;
+		Net(2, "Hero:1:35:1001:2001");
+		Assert.Equal(0, ui._LoginController.mCharIndex);
+		ui._LoginController.StartGame();
+		Net(3, 100);
+		Assert.Equal("35", ui._DisplayGround._LeftTopController.mLevelLab.text);
+		Assert.Equal("anim h/1001/0", DisplayMap.mTarget.mCloth.Collection.name);
+		Assert.Equal("anim w/2001/0", DisplayMap.mTarget.mWeapon.Collection.name);
+	}
+
+	[Fact]
 	public void DeletingDropsTheChosenCharacterOrShowsTheFailure()
 	{
 		UIMsgReceive ui = Start();
 		Net(2, "Hero,Mage");
 		SelectCharacter select = ui.selectCharacterPanel.GetComponent<SelectCharacter>();
-		ui._LoginController.mCharIndex = 1;
+		UIEventListener.Click(select.mEntries[1]);
+		UIEventListener.Click(select.mDelete);
+		Assert.Contains("DeleteCharacter Mage", GameServer.Instance.mRequests);
 		Net(5, 100);
 		Assert.Single(Global.mInterClient.mCharList);
 		Assert.Equal("Hero", Global.mInterClient.mCharList[0].mName);
 		Assert.Equal(0, ui._LoginController.mCharIndex);
+		Assert.Single(select.mEntries);
 
 		Net(5, 101);
 		Assert.Single(Global.mInterClient.mCharList);
 		Assert.True(select.mTipsLab.gameObject.activeSelf);
 		Assert.Equal("删除角色失败！", select.mTipsLab.text);
+		// A new list rebuilds the entries.
+		Net(2, "Ann,Bob,Cid");
+		Assert.Equal(3, select.mEntries.Count);
 	}
 
 	[Fact]
@@ -168,7 +204,12 @@ public class LoginTests
 		Ui(ui, MsgType.Interface_OpenLoadingPanel);
 		ui._LoginController.StartGame();
 		Assert.Contains("StartGame Hero", GameServer.Instance.mRequests);
+		Assert.False(ui._LoginController.GameCon.activeSelf);
 		Net(3, 100);
+		// The game's controls and minimap show, and the login background goes.
+		Assert.True(ui._LoginController.GameCon.activeSelf);
+		Assert.True(ui._LoginController.LittleMap.activeSelf);
+		Assert.False(ui._LoginController.mBg.activeSelf);
 		Assert.Null(ui.selectCharacterPanel);
 		Assert.Null(ui.bgPanel);
 		Assert.Null(ui.loadingPanel);
@@ -188,6 +229,13 @@ public class LoginTests
 		Assert.Equal(5, DisplayMap.mConnectState);
 		Assert.Contains("CheckSession", GameServer.Instance.mRequests);
 		Assert.True(ui._LoginController.mBg.activeSelf);
+		// The platform answers: a session that holds connects again, one that does not goes to the login.
+		Net(InterClient.NetClient.SESSION_VALID, true);
+		Assert.Equal(UIMsgReceive.BackStateFromGame.BACK_STATE_CONNECTAGAIN, ui.mBackState);
+		Assert.True(DisplayMap.mIsAutoLogin);
+		Net(InterClient.NetClient.SESSION_VALID, false);
+		Assert.Equal(UIMsgReceive.BackStateFromGame.BACK_STATE_LOGIN, ui.mBackState);
+		Assert.NotNull(ui.loginPanel);
 
 		ui = Start();
 		Net(2, "Hero");
@@ -292,21 +340,49 @@ public class LoginTests
 	}
 
 	[Fact]
-	public void BackToLoginFromTheGame()
+	public void LeavingForTheLoginScreenClearsTheGameWhateverTheFlag()
 	{
 		UIMsgReceive ui = Start();
 		InGame(ui);
-		// The flag false: the player counts as out of the game, so the map is left as it is.
-		Ui(ui, MsgType.Interface_BackToLogin, false);
-		Assert.NotNull(ui.loginPanel);
-		Assert.NotNull(DisplayMap.mTarget);
-
-		ui = Start();
-		InGame(ui);
-		ui.IsBackToLogin(false);
-		Host.Frame();
+		Net(32775, "escort");
+		Net(4608, "elsewhere");
 		Assert.NotNull(ui.loginPanel);
 		Assert.Null(DisplayMap.mTarget);
+		Assert.Null(ui.zyzPanel);
+		Assert.True(ui.LeftTaskPanel.activeSelf);
+		Assert.False(ui._LoginController.GameCon.activeSelf);
+		Assert.False(ui._LoginController.LittleMap.activeSelf);
+		Assert.True(ui._LoginController.mBg.activeSelf);
+		// With the player gone, a lost connection shows the no-network tip and logs nobody back in.
+		Net(7, null);
+		Assert.False(DisplayMap.mIsAutoLogin);
+		Assert.NotNull(ui.noNetworkTipsPanel);
+	}
+
+	[Fact]
+	public void TheLoginMusicStopsOnceTheGameIsEntered()
+	{
+		UIMsgReceive ui = Start();
+		InGame(ui);
+		AudioSource music = ui._LoginController.GetComponent<AudioSource>();
+		Ui(ui, MsgType.Interface_BackToLogin);
+		Assert.True(music.isPlaying);
+		InGame(ui);
+		Assert.False(music.isPlaying);
+	}
+
+	[Fact]
+	public void TheLoginTipsGoWithTheNextLoginAndTheSelectScreen()
+	{
+		UIMsgReceive ui = Start();
+		Net(1, 101);
+		Assert.True(ui._LoginController.mAuthenTips.activeSelf);
+		Net(0, 0);
+		Assert.False(ui._LoginController.mAuthenTips.activeSelf);
+		Net(1, 106);
+		Net(1, 100);
+		Net(2, "Hero");
+		Assert.False(ui._LoginController.mServerFullTips.activeSelf);
 	}
 
 	[Fact]

@@ -31,16 +31,15 @@ public class NotificationTests
 	}
 
 	[Fact]
-	public void VipTimeIsShownCountedDownAndMarksTheTarget()
+	public void VipTimeCountsFromTheLoginAndMarksTheTarget()
 	{
 		UIMsgReceive ui = Start();
 		InGame(ui);
 		Global.mInterClient.mMap.mGhosts["1"].mNameColor = 0xff0000;
 		Ui(ui, MsgType.Interface_OpenVIP);
-		ui.LoginTime = DateTime.Now.ToUniversalTime().Ticks;
 		Net(1793, Dic("level", 2));
-		Assert.Equal(2, ui.VIPTIME);
-		Assert.Equal(2, ui.VIPPanel.GetComponent<VIP>().mTime);
+		Assert.InRange(ui.VIPTIME, 1, 2);
+		Assert.Equal(ui.VIPTIME, ui.VIPPanel.GetComponent<VIP>().mTime);
 		Assert.False(ui._DisplayGround._LeftTopController.VipButtonEffecObj.activeSelf);
 		Assert.Equal("[ff0000]Hero[-]", DisplayMap.mTarget.mNameLabel.text);
 		Assert.True(DisplayMap.mTarget.mPlayer.VipSprite.gameObject.activeSelf);
@@ -71,7 +70,8 @@ public class NotificationTests
 		Net(3080, 50);
 		Net(3081, 7);
 		Assert.Equal(new[] { "<HDTS>go", "获得经验 50", "获得金币 7" }, ui._ChatMessage.mSystemMsgs);
-		Assert.Equal(1, ui._DisplayGround.EXP.mUpdates);
+		Net(3080, 25);
+		Assert.Equal(75, ui._DisplayGround.EXP.mExp);
 		Ui(ui, MsgType.Interface_ShowPage6);
 		Net((int)ChatMessageType.TeamMSG, "hi");
 		Net((int)ChatMessageType.TeamMSG, "");
@@ -129,22 +129,26 @@ public class NotificationTests
 	{
 		UIMsgReceive ui = Start();
 		Ui(ui, MsgType.Interface_ShowPage15);
-		ui._xmlDataParse.TaskButtonBG.spriteName = "an2";
-		ui._xmlDataParse.TeamButtonBG.spriteName = "an1";
-		Net(256, null);
-		Net(257, null);
+		// The left panel's team tab is chosen, so the team messages ask for the team.
+		UIEventListener.Click(ui._xmlDataParse.TeamButtonBG.gameObject);
+		Net(256, "Bob,Ann");
+		Net(257, "Bob:1");
 		Team team = ui.teamPanel.GetComponent<Team>();
-		Assert.Equal(1, team.mInfoNum);
-		Assert.Equal(1, team.mStaNum);
+		Assert.Equal("Bob,Ann", team.mInfo);
+		Assert.Equal("Bob:1", team.mState);
 		Assert.Contains("IconTalk team  info", GameServer.Instance.mRequests);
 		Assert.Contains("IconTalk team  data", GameServer.Instance.mRequests);
 		PlayerPrefs.SetInt("group", 1);
 		Net(259, Dic("leader_name", "Bob"));
 		Assert.True(ui._GamePanelController.mTeamInviteIcon.activeSelf);
 		Ui(ui, MsgType.Interface_ShowPage16);
-		Global.mInterClient.mMainCharacter.mGuildName = "Lions";
-		Net(1537, null);
-		Assert.Equal("Lions", ui.guildPanel.GetComponent<Guild>().MyGuild.GetComponent<MyGuild>().mGuildName);
+		Net(1537, "Lions");
+		Guild guild = ui.guildPanel.GetComponent<Guild>();
+		Assert.Equal("Lions", guild.MyGuild.GetComponent<MyGuild>().mGuildName);
+		Net(1536, "Lions,Bears");
+		Assert.Equal("Lions,Bears", guild.GuildList.GetComponent<GuildList>().mGuildList);
+		UIEventListener.Click(ui._xmlDataParse.TaskButtonBG.gameObject);
+		Assert.Equal("an2", ui._xmlDataParse.TeamButtonBG.spriteName);
 		Ui(ui, MsgType.Interface_ShowPage8);
 		Net(2050, "list");
 		Assert.Equal("list", ui.rankingPanel.GetComponent<Ranking>().mData);
@@ -236,7 +240,11 @@ public class NotificationTests
 	{
 		UIMsgReceive ui = Start();
 		Net(32774, Dic("limittime", 30));
-		Assert.NotNull(ui.fbcounttimePanel);
+		GameObject countdown = ui.fbcounttimePanel;
+		// A second countdown updates the open one.
+		Net(32774, Dic("limittime", 20));
+		Assert.Same(countdown, ui.fbcounttimePanel);
+		Assert.Equal(20, countdown.GetComponent<FBCOUNTTIME>().mLimitTime);
 		Net(32774, Dic("limittime", 0));
 		Assert.Null(ui.fbcounttimePanel);
 		Net(32775, "escort");
@@ -252,6 +260,8 @@ public class NotificationTests
 		Net(6401, exp);
 		Assert.Equal(20, DisplayMap.mWorldExp);
 		Assert.Contains(Buff.WORLD_EXP, ui._gameMsgReceive.Buff.mItems);
+		// An empty task message is dropped and blocks none after it.
+		Net(33281, "");
 		Net(33281, "<task id=\"101\" type=\"0\">Wolves</task>");
 		Assert.Equal(new[] { "Main Wolves" }, ui._xmlDataParse.mTaskLines);
 	}
@@ -306,6 +316,7 @@ public class NotificationTests
 		Assert.False(ui._dialogController.gameObject.activeSelf);
 		Net(4864, "time is up");
 		Assert.True(ui.FCM.activeSelf);
+		Assert.Equal(UIMsgReceive.NEWPLAYERTIPS, ui.FCM.GetComponent<UIPanel>().depth);
 		Assert.Equal("time is up", ui.mChinaLimitTipsLab.text);
 	}
 

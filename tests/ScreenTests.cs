@@ -171,6 +171,25 @@ public class ScreenTests
 		Ui(ui, M.Interface_OpenTempToption, "second");
 		Assert.True(first == null);
 		Assert.Equal("second", ui.hdtsPanel.GetComponent<UILabel>().text);
+		// The setting panels stay one panel.
+		Ui(ui, M.Interface_OpenUISet);
+		GameObject set = ui.uiSettingPanel;
+		Ui(ui, M.Interface_OpenUISet);
+		Assert.Same(set, ui.uiSettingPanel);
+	}
+
+	[Fact]
+	public void ScreensAndTipsKeepWhatTheyAreOpenedWith()
+	{
+		UIMsgReceive ui = Start();
+		Ui(ui, M.Interface_OpenActivateTips, 7);
+		Assert.Equal(7, ui.activateTipsPanel.GetComponent<ActivateTips>().mSkill);
+		Ui(ui, M.Interface_OpenEveryActivityTips, "boss");
+		Assert.Equal("boss", ui.activityTipsPanel.GetComponent<ActivityTips>().mParam);
+		Ui(ui, M.Interface_OpenChangeOperateTips, "ring");
+		Assert.Equal("ring", ui.changItemTipsPanel.GetComponent<ChangItemTips>().mItem);
+		Ui(ui, M.Interface_OpenPlayerPropertyPanel, "Bob");
+		Assert.Equal("Bob", ui.PlayerPropertyPanel.GetComponent<OtherPlayerProperty>().mPlayer);
 	}
 
 	[Fact]
@@ -254,18 +273,25 @@ public class ScreenTests
 		Ui(ui, M.Interface_CloseGuildTips);
 		Assert.True(ui.mHotKey.OpenHotkey);
 		Assert.Equal("Ann", PlayerPrefs.GetString("mGuildTipsAnn"));
+		// Leaving the game stores it under the character who leaves.
+		ui = Start();
+		InGame(ui);
+		Ui(ui, M.Interface_OpenGuildTips, GuildTips.GuildType.OpenGuild);
+		Ui(ui, M.Interface_BackToSelectChar);
+		Assert.Equal("Hero", PlayerPrefs.GetString("mGuildTipsHero"));
 	}
 
 	[Fact]
 	public void OneLoginStageScreenAtATime()
 	{
 		UIMsgReceive ui = Start();
-		// The server list opens over the login screen, which is current again once it closes.
+		// The server list takes the login screen's place, and the select screen the server list's.
 		Ui(ui, M.Interface_OpenSelectServerPanel);
-		Ui(ui, M.Interface_CloseSelectServerPanel);
-		Assert.Equal(UIMsgReceive.LOGINPANEL, ui.mLoginUIState);
-		Ui(ui, M.Interface_OpenSelectCharacterPanel);
 		Assert.True(ui.loginPanel == null);
+		Assert.Equal(UIMsgReceive.SELECTSERV, ui.mLoginUIState);
+		Ui(ui, M.Interface_OpenSelectCharacterPanel);
+		Assert.True(ui.selectServerPanel == null);
+		Assert.Equal(UIMsgReceive.SELECTCHAR, ui.mLoginUIState);
 		// A login screen opened anew is handed its server.
 		ServerData server = new ServerData();
 		Ui(ui, M.Interface_OpenLoginPanel, server);
@@ -312,7 +338,7 @@ public class ScreenTests
 	public void ShowLoadingBarPinsTheBarsRenderQueue()
 	{
 		UIMsgReceive ui = Start();
-		UIPanel bar = ui.loadController.gameObject.AddComponent<UIPanel>();
+		UIPanel bar = ui.loadController.GetComponent<UIPanel>();
 		ui.ShowLoadingBar(2, 7);
 		Assert.Equal(7, bar.depth);
 		Assert.Equal(UIMsgReceive.DefaultRQ + 7, bar.startingRenderQueue);

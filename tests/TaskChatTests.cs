@@ -140,13 +140,11 @@ public class TaskChatTests
 	{
 		UIMsgReceive ui = Start();
 		Ui(ui, MsgType.Interface_OpenWhisper, "Bob");
-		Assert.True(ui.isChatPersonal);
-		Assert.NotNull(ui.chatPanel.GetComponent<Chat>());
+		Assert.Equal("Bob", ui.chatPanel.GetComponent<Chat>().mTarget);
 		Ui(ui, MsgType.Interface_ClosePage6);
 		Assert.Null(ui.chatPanel);
-		Ui(ui, MsgType.Interface_OpenShowSomeOneEquip, "Bob");
-		Assert.True(ui.isShowEquip);
-		Assert.NotNull(ui.chatPanel);
+		Ui(ui, MsgType.Interface_OpenShowSomeOneEquip, "sword");
+		Assert.Equal("sword", ui.chatPanel.GetComponent<Chat>().mShowEquip);
 	}
 
 	[Fact]
