@@ -16,8 +16,7 @@ public class SelectCharacter : MonoBehaviour
 
 	void Awake()
 	{
-		GameObject go = new GameObject("Tips");
-		go.transform.parent = transform;
+		GameObject go = AddChild("Tips");
 		mTipsLab = go.AddComponent<UILabel>();
 		go.SetActive(false);
 		mStart = AddChild("StartGame");

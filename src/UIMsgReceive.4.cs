@@ -290,12 +290,12 @@ public partial class UIMsgReceive : MonoBehaviour {
         }
         if (toSelect)
         {
-        // The login controller is entered before the panel is told to return to character select.
-        _LoginController.EnterGame();
+            // The login controller is entered before the panel is told to return to character select.
+            _LoginController.EnterGame();
 
-        //界面回选人
-        param.msgType = UIMessageType.BackToSelectCharPanel;
-        uiToui(param);
+            //界面回选人
+            param.msgType = UIMessageType.BackToSelectCharPanel;
+            uiToui(param);
         }
 
         if (mPubGuideTip != null)
