@@ -6,9 +6,10 @@ using Const_pb;
 /// <summary>
 /// The game receiver: each frame it drains the game messages (GameMsgType) that the client puts in
 /// queue (under lock(queue)) and shows them on the map. How each Msgparam is packed:
-/// - ENTERGAME: param, the InterGhost entering. Its player is made under this object at its tile
-///   (mX, mY), dressed (mCloth, mWeapon), turned (mDir), named, and added to DisplayMap.mLayerMid;
-///   the main character's becomes DisplayMap.mTarget, any other ghost is added to MeetList.
+/// - ENTERGAME: param, the InterGhost entering. Its player (made under this object and added to
+///   DisplayMap.mLayerMid unless its id is on the map) is placed at its tile (mX, mY), dressed
+///   (mCloth, mWeapon), turned (mDir) and named; the main character's becomes DisplayMap.mTarget,
+///   any other ghost is in MeetList once.
 /// - ATTACK, DIE, IDLE, MAGIC, RUN, WALK: param, the player's id (int); sets its Action.
 /// - PLAYER_UP to PLAYER_TOP_LIFT: param, the player's id (int); its Direction becomes
 ///   msgType - PLAYER_UP (0 up, clockwise to 7 up-left).
@@ -111,19 +112,29 @@ public class GameMsgReceive : MonoBehaviour
 		}
 	}
 
+	// One player an id: a player already on the map is placed, dressed and turned again, and its
+	// ghost is the new one.
 	void EnterGame(InterGhost ghost)
 	{
-		GameObject go = new GameObject("player" + ghost.mID);
-		go.transform.parent = transform;
-		go.transform.localPosition = DisplayMap.TilePos(ghost.mX, ghost.mY);
-		DisplayObjectPlayer o = go.AddComponent<DisplayObjectPlayer>();
-		o.mParam = (uint)ghost.mID;
+		DisplayObjectPlayer o = DisplayMap.mLayerMid.find_object((uint)ghost.mID) as DisplayObjectPlayer;
+		if (o == null)
+		{
+			GameObject go = new GameObject("player" + ghost.mID);
+			go.transform.parent = transform;
+			o = go.AddComponent<DisplayObjectPlayer>();
+			o.mParam = (uint)ghost.mID;
+			DisplayMap.mLayerMid.mObjects.Add(o);
+		}
+		else
+		{
+			MeetList.Remove(o.mGhost);
+		}
+		o.transform.localPosition = DisplayMap.TilePos(ghost.mX, ghost.mY);
 		o.mGhost = ghost;
 		o.mPlayer.dress(DisplayGameObject.PLAYER_TYPE_CLOTH, ghost.mCloth);
 		o.mPlayer.dress(DisplayGameObject.PLAYER_TYPE_WEAPON, ghost.mWeapon);
 		o.mPlayer.Direction = ghost.mDir;
 		DisplayMap.SetGhostName(ghost, o);
-		DisplayMap.mLayerMid.mObjects.Add(o);
 		if (ghost.mID == Global.mInterClient.mMainCharacter.mID)
 		{
 			DisplayMap.mTarget = o;

@@ -60,9 +60,11 @@ namespace InterClient
 			case 2:
 				// The character list arrives as the characters, comma separated, each
 				// name[:class[:level[:cloth[:weapon]]]] (class: JobType). A new list is a new object,
-				// and the first character is chosen again.
+				// and the first character is chosen again; a reconnect's automatic login chooses the
+				// character that was being played.
 				mCharList = new List<InterGhost>();
-				Global.uiMsgReceive._LoginController.mCharIndex = 0;
+				LoginController login = Global.uiMsgReceive._LoginController;
+				login.mCharIndex = 0;
 				string names = param as string;
 				if (!string.IsNullOrEmpty(names))
 				{
@@ -88,6 +90,10 @@ namespace InterClient
 						if (parts.Length > 4)
 						{
 							int.TryParse(parts[4], out ghost.mWeapon);
+						}
+						if (DisplayMap.mIsAutoLogin && ghost.mName == mMainCharacter.mName)
+						{
+							login.mCharIndex = i;
 						}
 						mCharList.Add(ghost);
 					}

@@ -21,13 +21,9 @@ public class SelectCharacter : MonoBehaviour
 		go.SetActive(false);
 		mStart = AddChild("StartGame");
 		mDelete = AddChild("DeleteCharacter");
-		ShowList();
-	}
-
-	void Start()
-	{
 		UIEventListener.Get(mStart).onClick = OnStart;
 		UIEventListener.Get(mDelete).onClick = OnDelete;
+		ShowList();
 	}
 
 	void Update()

@@ -132,10 +132,11 @@ public partial class UIMsgReceive : MonoBehaviour
 		return null;
 	}
 
-	// Opens a login-stage screen, which closes any other; the caller keeps mLoginUIState.
+	// Opens a login-stage screen, which closes any other; the server list opens over the screen under
+	// it, which its close makes current again. The caller keeps mLoginUIState.
 	public void OpenLoginUI(int state, object param)
 	{
-		if (System.Array.IndexOf(LoginScreens, state) >= 0)
+		if (state != SELECTSERV && System.Array.IndexOf(LoginScreens, state) >= 0)
 		{
 			foreach (int screen in LoginScreens)
 			{
@@ -271,12 +272,13 @@ public partial class UIMsgReceive : MonoBehaviour
 		uiToui(param);
 	}
 
-	// The connection is lost: in the game the session reconnects; before it, the no-network tip shows.
+	// The connection is lost: in the game the platform is asked whether the session holds, and its
+	// answer reconnects or goes back to the login; before it, the no-network tip shows.
 	void DisconnectNet()
 	{
 		if (DisplayMap.mTarget != null)
 		{
-			GoConnectAgain();
+			ShowConnectAgainTips();
 		}
 		else
 		{

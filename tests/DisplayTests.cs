@@ -192,6 +192,32 @@ public class DisplayTests
 	}
 
 	[Fact]
+	public void ASecondEntryPlacesThePlayerOfThatId()
+	{
+		GameMsgReceive r = Begin();
+		DisplayObjectPlayer me = Enter(1, 10, 0);
+		DisplayObjectPlayer other = Enter(7, 10, 0);
+		InterGhost again = new InterGhost();
+		again.mID = 7;
+		again.mX = 5;
+		again.mY = 5;
+		again.mCloth = 12;
+		again.mDir = 2;
+		Send(GameMsgType.ENTERGAME, again);
+		Send(GameMsgType.ATTACK, 7);
+		Host.Frame();
+		Assert.Same(other, DisplayMap.mLayerMid.find_object(7u));
+		Assert.Equal(DisplayMap.TilePos(5, 5), other.transform.localPosition);
+		Assert.Equal(12, other.mPlayer.isDress(DisplayGameObject.PLAYER_TYPE_CLOTH));
+		Assert.Equal(2, other.mPlayer.Direction);
+		Assert.Equal(DisplayGameObject.PLAYER_ACTION_ATTACK, other.mPlayer.Action);
+		Assert.Same(again, Assert.Single(r.MeetList));
+		Assert.Same(me, Enter(1, 11, 0));
+		Assert.Same(me, DisplayMap.mTarget);
+		Assert.Equal(2, DisplayMap.mLayerMid.mObjects.Count);
+	}
+
+	[Fact]
 	public void DressChangeDropsEveryLayersCache()
 	{
 		Begin();

@@ -127,7 +127,9 @@ public class LoginTests
 	public void ChoosingTheSecondCharacterAndStartingEntersWithIt()
 	{
 		UIMsgReceive ui = Start();
-		Net(2, "Hero,Mage");
+		// Its controls answer from the frame the screen opens in.
+		GameServer.Instance.Push(2, "Hero,Mage");
+		Host.Frame();
 		SelectCharacter select = ui.selectCharacterPanel.GetComponent<SelectCharacter>();
 		Assert.Equal("Mage", select.mEntries[1].GetComponent<UILabel>().text);
 		UIEventListener.Click(select.mEntries[1]);
@@ -295,11 +297,6 @@ public class LoginTests
 		Assert.Contains("CheckSession", GameServer.Instance.mRequests);
 		Ui(ui, MsgType.Interface_TransferCloseConnectAgain);
 		Assert.Null(ui.connectAgainTipsPanel);
-
-		Ui(ui, MsgType.Interface_OpenSelectServerPanel);
-		Assert.NotNull(ui.selectServerPanel);
-		Ui(ui, MsgType.Interface_CloseSelectServerPanel);
-		Assert.Null(ui.selectServerPanel);
 	}
 
 	[Fact]
@@ -414,6 +411,39 @@ public class LoginTests
 		Net(2, "Hero");
 		Assert.Equal(new List<string> { "Login", "ListCharacter", "StartGame Hero" }, GameServer.Instance.mRequests);
 		Assert.False(DisplayMap.mIsAutoLogin);
+	}
+
+	[Fact]
+	public void TheAutomaticLoginStartsTheCharacterThatWasPlayed()
+	{
+		UIMsgReceive ui = Start();
+		Net(2, "Hero:1,Mage:2");
+		SelectCharacter select = ui.selectCharacterPanel.GetComponent<SelectCharacter>();
+		UIEventListener.Click(select.mEntries[1]);
+		UIEventListener.Click(select.mStart);
+		Net(3, 100);
+		Ui(ui, MsgType.Interface_ShowConnectAgain);
+		Net(InterClient.NetClient.SESSION_VALID, true);
+		GameServer.Instance.mRequests.Clear();
+		Net(0, 0);
+		Net(1, 100);
+		Net(2, "Hero:1,Mage:2");
+		Assert.Contains("StartGame Mage", GameServer.Instance.mRequests);
+	}
+
+	[Fact]
+	public void ALostConnectionInTheGameAsksWhetherTheSessionHolds()
+	{
+		UIMsgReceive ui = Start();
+		InGame(ui);
+		Net(7, null);
+		Assert.Contains("CheckSession", GameServer.Instance.mRequests);
+		Assert.True(ui._LoginController.mBg.activeSelf);
+		Assert.NotNull(DisplayMap.mTarget);
+		Assert.False(DisplayMap.mIsAutoLogin);
+		Net(InterClient.NetClient.SESSION_VALID, true);
+		Assert.Null(DisplayMap.mTarget);
+		Assert.True(DisplayMap.mIsAutoLogin);
 	}
 
 	[Fact]

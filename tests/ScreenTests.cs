@@ -285,15 +285,28 @@ public class ScreenTests
 	public void OneLoginStageScreenAtATime()
 	{
 		UIMsgReceive ui = Start();
-		// The server list takes the login screen's place, and the select screen the server list's.
+		GameObject login = ui.loginPanel;
+		// The server list opens over the login screen, which a chosen server re-inits; the list's
+		// close makes the screen under it current again.
 		Ui(ui, M.Interface_OpenSelectServerPanel);
-		Assert.True(ui.loginPanel == null);
 		Assert.Equal(UIMsgReceive.SELECTSERV, ui.mLoginUIState);
+		ServerData server = new ServerData();
+		Ui(ui, M.Interface_OpenLoginPanel, server);
+		Assert.Same(server, login.GetComponent<Login>().mServerData);
+		Ui(ui, M.Interface_CloseSelectServerPanel);
+		Assert.True(ui.selectServerPanel == null);
+		Assert.Same(login, ui.loginPanel);
+		Assert.Equal(UIMsgReceive.LOGINPANEL, ui.mLoginUIState);
+		// The select screen takes the place of the others, the server list's too; the list opens over it.
+		Ui(ui, M.Interface_OpenSelectServerPanel);
 		Ui(ui, M.Interface_OpenSelectCharacterPanel);
 		Assert.True(ui.selectServerPanel == null);
+		Assert.True(ui.loginPanel == null);
+		Ui(ui, M.Interface_OpenSelectServerPanel);
+		Ui(ui, M.Interface_CloseSelectServerPanel);
+		Assert.True(ui.selectCharacterPanel != null);
 		Assert.Equal(UIMsgReceive.SELECTCHAR, ui.mLoginUIState);
 		// A login screen opened anew is handed its server.
-		ServerData server = new ServerData();
 		Ui(ui, M.Interface_OpenLoginPanel, server);
 		Assert.Same(server, ui.loginPanel.GetComponent<Login>().mServerData);
 	}
