@@ -34,7 +34,7 @@ public class DisplayEffectYeManChongZhuang : DisplayEffectMC
 
 	public override void TheUpdate()
 	{
-		Sp_time += Time.deltaTime / Time.timeScale;
+		Sp_time += Time.timeScale > 0 ? Time.deltaTime / Time.timeScale : 0;
 		while (mTick < Sp_time)
 		{
 			base.TheUpdate();

@@ -116,6 +116,12 @@ public class DisplayTests
 		Assert.Same(p.transform, c.transform.parent);
 		Assert.Equal(DisplayGameObject.PLAYER_ACTION_WALK, p.mPlayer.Action);
 		Assert.Equal(0, p.mPlayer.Direction);
+		// A pause holds the charge where it stands; it goes on when the game does.
+		int held = c.mCurrentFrame;
+		Time.timeScale = 0;
+		Frames(5);
+		Assert.Equal(held, c.mCurrentFrame);
+		Time.timeScale = 1;
 		int n = 0;
 		while (p.mPlayer.Action == DisplayGameObject.PLAYER_ACTION_WALK && n < 40)
 		{
