@@ -4,7 +4,7 @@ using System.Collections;
 /// <summary>
 /// The receiver's side of the screens that uiToui opens: bundle loading and the load callbacks, the
 /// tips (TipsPanelState) and the login-stage screens (mLoginUIState) with ClosePanel, leaving for the
-/// login screen, and the shortcut bar, joystick and skill rotary jobs.
+/// login screen, and the shortcut bar, joystick and skill rotary.
 /// </summary>
 public partial class UIMsgReceive : MonoBehaviour
 {

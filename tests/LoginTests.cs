@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static Drive;
 
-// Issue 3: login, character and connection flows, from the start as the example starts the scene.
+// Login, character and connection flows, from the start as the example starts the scene.
 [Collection("engine")]
 public class LoginTests
 {

@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 using static Drive;
 
-// Issue 5: server notifications, pushed by the server stand-in and drained by UIMsgReceive.Update.
+// Server notifications, pushed by the server stand-in and drained by UIMsgReceive.Update.
 [Collection("engine")]
 public class NotificationTests
 {

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 using static Drive;
 
-// Issue 4 items 4 and 5: tasks and NPC dialogue, and the other uiToui jobs.
+// Tasks and NPC dialogue, and the other messages that uiToui handles.
 [Collection("engine")]
 public class TaskChatTests
 {
