@@ -592,7 +592,7 @@ public class DisplayGameObject
 
 		public List<InterSource.DisplayAnim[]> mDressDefaultCache;
 
-		public int[] mDress = new int[4];
+		public int[] mDress = new int[PLAYER_TYPE_NUMBER];
 
 		public InterSource.NetLoaderAnimation mLoader;
 
@@ -657,7 +657,7 @@ public class DisplayGameObject
 
 		public DisplayGameObject()
 		{
-			mCurrentAction = 0;
+			mCurrentAction = PLAYER_ACTION_IDLE;
 		}
 
 		public void set_loader(InterSource.NetLoaderAnimation loader)
@@ -670,8 +670,8 @@ public class DisplayGameObject
 			// uses [0][0] for the default body and [0][7] for the death image.
 			for (int i = 0; i < 5; i++)
 			{
-				mDressCache.Add(new InterSource.DisplayAnim[10]);
-			    mDressDefaultCache.Add(new InterSource.DisplayAnim[10]);
+				mDressCache.Add(new InterSource.DisplayAnim[PLAYER_ACTION_COUNT]);
+			    mDressDefaultCache.Add(new InterSource.DisplayAnim[PLAYER_ACTION_COUNT]);
 			}
 		}
 
@@ -687,7 +687,7 @@ public class DisplayGameObject
 			{
 				for (int i = 0; i < 5; i++)
 				{
-					for (int j = 0; j < 10; j++)
+					for (int j = 0; j < PLAYER_ACTION_COUNT; j++)
 					{
 						if (j < mDressCache[i].Length)
 						{
@@ -705,7 +705,7 @@ public class DisplayGameObject
 			{
 				for (int i = 0; i < 5; i++)
 				{
-					for (int j = 0; j < 10; j++)
+					for (int j = 0; j < PLAYER_ACTION_COUNT; j++)
 					{
 						if (j < mDressDefaultCache[i].Length)
 						{
@@ -726,9 +726,9 @@ public class DisplayGameObject
 		public int GetHeight()
 		{
 			InterSource.DisplayAnim displayAnim = null;
-			if (mDressCache[0][mCurrentAction] != null)
+			if (mDressCache[PLAYER_TYPE_CLOTH][mCurrentAction] != null)
 			{
-				displayAnim = mDressCache[0][mCurrentAction];
+				displayAnim = mDressCache[PLAYER_TYPE_CLOTH][mCurrentAction];
 				if (!displayAnim.isLoaded())
 				{
 					displayAnim = null;
@@ -746,10 +746,10 @@ public class DisplayGameObject
 		public bool MyHitTest(int x, int y)
 		{
 			InterSource.DisplayAnim displayAnim = null;
-			int num = mCurrentDir;
-			if (mDressCache[0][mCurrentAction] != null)
+			int dir = mCurrentDir;
+			if (mDressCache[PLAYER_TYPE_CLOTH][mCurrentAction] != null)
 			{
-				displayAnim = mDressCache[0][mCurrentAction];
+				displayAnim = mDressCache[PLAYER_TYPE_CLOTH][mCurrentAction];
 				if (!displayAnim.isLoaded())
 				{
 					displayAnim = null;
@@ -757,13 +757,13 @@ public class DisplayGameObject
 			}
 
 			// Falls back to the default body with direction 0, still using mCurrentFrame.
-			if (displayAnim == null && mDressDefaultCache[0][0] != null)
+			if (displayAnim == null && mDressDefaultCache[PLAYER_TYPE_CLOTH][PLAYER_ACTION_IDLE] != null)
 			{
-				displayAnim = mDressDefaultCache[0][0];
-				num = 0;
+				displayAnim = mDressDefaultCache[PLAYER_TYPE_CLOTH][PLAYER_ACTION_IDLE];
+				dir = 0;
 			}
 
-			if (displayAnim != null && displayAnim.MyHitTest(num, mCurrentFrame, x, y))
+			if (displayAnim != null && displayAnim.MyHitTest(dir, mCurrentFrame, x, y))
 			{
 				return true;
 			}
@@ -778,7 +778,7 @@ public class DisplayGameObject
 				return;
 			}
 
-			string text = string.Empty;
+			string path = string.Empty;
 			InterSource.DisplayAnim displayAnim = null;
 
 			// Petrifaction must be assigned. While it returns true, the sprites keep their last
@@ -788,13 +788,13 @@ public class DisplayGameObject
 				return;
 			}
 
-			for (int i = 0; i < 4; i++)
+			for (int i = 0; i < PLAYER_TYPE_NUMBER; i++)
 			{
 				// ZORDER_TABLE gives, per action and direction, which dress type is handled at
 				// each of the four steps. This order decides which layer ends up drawing the
 				// default body, since that fallback runs inside the type 0 step.
-				int num2 = DisplayGameObject.ZORDER_TABLE[mCurrentAction, mCurrentDir, i];
-				dress_id = mDress[num2];
+				int type = DisplayGameObject.ZORDER_TABLE[mCurrentAction, mCurrentDir, i];
+				dress_id = mDress[type];
 				// A type with dress id 0 or below is skipped entirely. With no body id, not even
 				// the default body is drawn.
 				if (dress_id > 0)
@@ -802,35 +802,35 @@ public class DisplayGameObject
 					// An animation is requested only once per type and action. While dying (action
 					// 7) nothing new is requested, so death uses whatever is cached or the
 					// fallbacks below.
-					if (mDressCache[num2][mCurrentAction] == null && Action != 7)
+					if (mDressCache[type][mCurrentAction] == null && Action != PLAYER_ACTION_DIE)
 					{
-						switch (num2)
+						switch (type)
 						{
-						case 0:
-							text = "h/" + dress_id + "/" + mCurrentAction;
+						case PLAYER_TYPE_CLOTH:
+							path = "h/" + dress_id + "/" + mCurrentAction;
 							break;
-						case 1:
-							if (mCurrentAction == 8 || mCurrentAction == 9)
+						case PLAYER_TYPE_WEAPON:
+							if (mCurrentAction == PLAYER_ACTION_MOUNT_IDLE || mCurrentAction == PLAYER_ACTION_MOUNT_RUN)
 							{
-								text = string.Empty;
+								path = string.Empty;
 							}
 							else
 							{
-								text = "w/" + dress_id + "/" + mCurrentAction;
+								path = "w/" + dress_id + "/" + mCurrentAction;
 							}
 
 							break;
-						case 2:
-							text = "wing/" + dress_id + "/" + mCurrentAction;
+						case PLAYER_TYPE_WING:
+							path = "wing/" + dress_id + "/" + mCurrentAction;
 							break;
-						case 3:
-							if (mCurrentAction == 8 || mCurrentAction == 9)
+						case PLAYER_TYPE_MOUNT:
+							if (mCurrentAction == PLAYER_ACTION_MOUNT_IDLE || mCurrentAction == PLAYER_ACTION_MOUNT_RUN)
 							{
-								text = "m/" + dress_id + "/" + mCurrentAction;
+								path = "m/" + dress_id + "/" + mCurrentAction;
 							}
 							else
 							{
-								text = string.Empty;
+								path = string.Empty;
 							}
 
 							break;
@@ -839,17 +839,17 @@ public class DisplayGameObject
 						// An empty path means the layer has no art for this action: no weapon when
 						// mounted (8, 9), no mount otherwise. The slot stays null and this check
 						// repeats every draw.
-						if (text != string.Empty)
+						if (path != string.Empty)
 						{
 							// Body ids 4 and 1004 outside the mounted actions are the only loads
 							// made with the second argument set to true.
-							if (num2 == 0 && (dress_id == 4 || dress_id == 1004) && (Action != 8 && Action != 9))
+							if (type == PLAYER_TYPE_CLOTH && (dress_id == 4 || dress_id == 1004) && (Action != PLAYER_ACTION_MOUNT_IDLE && Action != PLAYER_ACTION_MOUNT_RUN))
 							{
-								displayAnim = (mDressCache[num2][mCurrentAction] = mLoader.LoadAnim(text, true));
+								displayAnim = (mDressCache[type][mCurrentAction] = mLoader.LoadAnim(path, true));
 							}
 							else
 							{
-								displayAnim = (mDressCache[num2][mCurrentAction] = mLoader.LoadAnim(text, false));
+								displayAnim = (mDressCache[type][mCurrentAction] = mLoader.LoadAnim(path, false));
 							}
 						}
 						if (displayAnim != null)
@@ -858,76 +858,76 @@ public class DisplayGameObject
 						}
 					}
 
-					bool flag = false;
-					if (mDressCache[num2][mCurrentAction] != null)
+					bool drawn = false;
+					if (mDressCache[type][mCurrentAction] != null)
 					{
-						displayAnim = mDressCache[num2][mCurrentAction];
+						displayAnim = mDressCache[type][mCurrentAction];
 						if (displayAnim != null)
 						{
-							int num3 = mCurrentDir;
+							int dir = mCurrentDir;
 
 							int index;
 							// When GetIndex returns a negative index or the atlas is not ready,
 							// the layer keeps its previous sprite and position. For the body, that
-							// also leaves flag false so the fallbacks below can draw.
-							if ((index = displayAnim.GetIndex(num3, mCurrentFrame)) >= 0 && displayAnim.GetGameObject() != null)
+							// also leaves drawn false so the fallbacks below can draw.
+							if ((index = displayAnim.GetIndex(dir, mCurrentFrame)) >= 0 && displayAnim.GetGameObject() != null)
 							{
-								int num4 = displayAnim.mVDD.getPX(index);
-								int num5 = displayAnim.mVDD.getPy(index);
-								if (num3 <= 4)
+								int px = displayAnim.mVDD.getPX(index);
+								int py = displayAnim.mVDD.getPy(index);
+								if (dir <= 4)
 								{
 									// The sprite is anchored at (24,16) and offsets are scaled
 									// about that point. Example: px=10, mSize=2 gives 24-(14*2) =
 									// -4; with mSize=1 the offset is unchanged.
-									num4 = 24 - (24 - num4) * mSize;
-									num5 = 16 - (16 - num5) * mSize;
-									switch (num2)
+									px = 24 - (24 - px) * mSize;
+									py = 16 - (16 - py) * mSize;
+									switch (type)
 									{
-										case 0:
+										case PLAYER_TYPE_CLOTH:
 											Clothing_sprite.gameObject.transform.localEulerAngles = Vector3.zero;
 											// The z offsets order the four sprites against each
 											// other. The mount is always at -0.001, the body at
 											// -0.003, and weapon and wing move to either side of
 											// the body depending on direction.
-											Clothing_sprite.gameObject.transform.localPosition = new Vector3(num4, -num5, -0.003f);
-											VddPx = num4;
-											VddPy = num5;
+											Clothing_sprite.gameObject.transform.localPosition = new Vector3(px, -py, -0.003f);
+											VddPx = px;
+											VddPy = py;
 											// The Vdd* fields are taken only from the body layer
 											// and are scaled by mSize.
 											VddHeight = displayAnim.mVDD.getmaxHeight() * mSize;
 											VddWidth = displayAnim.mVDD.getmaxWidth() * mSize;
 											break;
-										case 1:
+										case PLAYER_TYPE_WEAPON:
 											Weapon_sprite.gameObject.transform.localEulerAngles = Vector3.zero;
-											if (num3 == 0)
+											if (dir == 0)
 											{
-												Weapon_sprite.gameObject.transform.localPosition = new Vector3(num4, -num5, -0.002f);
+												Weapon_sprite.gameObject.transform.localPosition = new Vector3(px, -py, -0.002f);
 											}
 											else
 											{
-												Weapon_sprite.gameObject.transform.localPosition = new Vector3(num4, -num5, -0.004f);
+												Weapon_sprite.gameObject.transform.localPosition = new Vector3(px, -py, -0.004f);
 											}
 
 											break;
-										case 2:
+										case PLAYER_TYPE_WING:
 											Wing_sprite.gameObject.transform.localEulerAngles = Vector3.zero;
-											if (num3 == 3 || num3 == 5)
+											if (dir == 3 || dir == 5)
 											{
-												Wing_sprite.gameObject.transform.localPosition = new Vector3(num4, -num5, -0.002f);
+												Wing_sprite.gameObject.transform.localPosition = new Vector3(px, -py, -0.002f);
 											}
-											else if (num3 == 4)
+											else if (dir == 4)
 											{
-												Wing_sprite.gameObject.transform.localPosition = new Vector3(num4, -num5, 0f);
+												Wing_sprite.gameObject.transform.localPosition = new Vector3(px, -py, 0f);
 											}
 											else
 											{
-												Wing_sprite.gameObject.transform.localPosition = new Vector3(num4, -num5, -0.005f);
+												Wing_sprite.gameObject.transform.localPosition = new Vector3(px, -py, -0.005f);
 											}
 
 											break;
-										case 3:
+										case PLAYER_TYPE_MOUNT:
 											Mount_sprite.gameObject.transform.localEulerAngles = Vector3.zero;
-											Mount_sprite.gameObject.transform.localPosition = new Vector3(num4, -num5, -0.001f);
+											Mount_sprite.gameObject.transform.localPosition = new Vector3(px, -py, -0.001f);
 											break;
 									}
 								}
@@ -936,83 +936,83 @@ public class DisplayGameObject
 									// Directions 5 to 7 reuse the art of the opposite side: the
 									// sprite is turned 180° about Y and x is reflected about 24.
 									// Example: px=10, mSize=1 gives 24+14 = 38.
-									num4 = 24 + (24 - num4) * mSize;
-									num5 = 16 - (16 - num5) * mSize;
-									switch (num2)
+									px = 24 + (24 - px) * mSize;
+									py = 16 - (16 - py) * mSize;
+									switch (type)
 									{
-										case 0:
+										case PLAYER_TYPE_CLOTH:
 											Clothing_sprite.gameObject.transform.localEulerAngles = new Vector3(0f, 180f, 0f);
-											Clothing_sprite.gameObject.transform.localPosition = new Vector3(num4, -num5, -0.003f);
-											VddPx = num4;
-											VddPy = num5;
+											Clothing_sprite.gameObject.transform.localPosition = new Vector3(px, -py, -0.003f);
+											VddPx = px;
+											VddPy = py;
 											VddHeight = displayAnim.mVDD.getmaxHeight() * mSize;
 											VddWidth = displayAnim.mVDD.getmaxWidth() * mSize;
 											break;
-										case 1:
+										case PLAYER_TYPE_WEAPON:
 											Weapon_sprite.gameObject.transform.localEulerAngles = new Vector3(0f, 180f, 0f);
-											Weapon_sprite.gameObject.transform.localPosition = new Vector3(num4, -num5, -0.004f);
+											Weapon_sprite.gameObject.transform.localPosition = new Vector3(px, -py, -0.004f);
 											break;
-										case 2:
+										case PLAYER_TYPE_WING:
 											Wing_sprite.gameObject.transform.localEulerAngles = new Vector3(0f, 180f, 0f);
-											if (num3 == 3 || num3 == 4 || num3 == 5)
+											if (dir == 3 || dir == 4 || dir == 5)
 											{
-												Wing_sprite.gameObject.transform.localPosition = new Vector3(num4, -num5, -0.002f);
+												Wing_sprite.gameObject.transform.localPosition = new Vector3(px, -py, -0.002f);
 											}
 											else
 											{
-												Wing_sprite.gameObject.transform.localPosition = new Vector3(num4, -num5, -0.005f);
+												Wing_sprite.gameObject.transform.localPosition = new Vector3(px, -py, -0.005f);
 											}
 
 											break;
-										case 3:
+										case PLAYER_TYPE_MOUNT:
 											Mount_sprite.gameObject.transform.localEulerAngles = new Vector3(0f, 180f, 0f);
-											Mount_sprite.gameObject.transform.localPosition = new Vector3(num4, -num5, -0.001f);
+											Mount_sprite.gameObject.transform.localPosition = new Vector3(px, -py, -0.001f);
 											break;
 									}
 								}
 
-								ChangeIm(num2, displayAnim.GetGameObject(), index, Clothing_sprite, Weapon_sprite, Wing_sprite, Mount_sprite);
-								flag = true;
+								ChangeIm(type, displayAnim.GetGameObject(), index, Clothing_sprite, Weapon_sprite, Wing_sprite, Mount_sprite);
+								drawn = true;
 							}
 						}
 					}
 
-					if (num2 == 0)
+					if (type == PLAYER_TYPE_CLOTH)
 					{
-						if (Action == 7)
+						if (Action == PLAYER_ACTION_DIE)
 						{
 							// Object types 501 and 999 use one fixed death image, frame 0, cached
-							// in the default cache at [0][7]. If it is not ready yet, flag stays
+							// in the default cache at [0][7]. If it is not ready yet, drawn stays
 							// false and the default body below is drawn instead.
 							if (mObjectType == 501 || mObjectType == 999)
 							{
-								if (mDressDefaultCache[num2][7] == null)
+								if (mDressDefaultCache[type][PLAYER_ACTION_DIE] == null)
 								{
-									mDressDefaultCache[num2][7] = mLoader.LoadAnim("e/10002/0", true);
+									mDressDefaultCache[type][PLAYER_ACTION_DIE] = mLoader.LoadAnim("e/10002/0", true);
 								}
-								if (mDressDefaultCache[num2][7] != null)
+								if (mDressDefaultCache[type][PLAYER_ACTION_DIE] != null)
 								{
-									displayAnim = mDressDefaultCache[num2][7];
+									displayAnim = mDressDefaultCache[type][PLAYER_ACTION_DIE];
 									if (displayAnim != null && displayAnim.GetGameObjectLocal() != null)
 									{
-										int px2 = displayAnim.mVDD.getPX(0);
-										int py2 = displayAnim.mVDD.getPy(0);
+										int px = displayAnim.mVDD.getPX(0);
+										int py = displayAnim.mVDD.getPy(0);
 										VddHeight = displayAnim.mVDD.getmaxHeight() * mSize;
 										VddWidth = displayAnim.mVDD.getmaxWidth() * mSize;
 										Clothing_sprite.gameObject.transform.localEulerAngles = Vector3.zero;
-										Clothing_sprite.gameObject.transform.localPosition = new Vector3(px2, -py2, -0.002f);
-										ChangeIm(num2, displayAnim.GetGameObject(), 0, Clothing_sprite, Weapon_sprite, Wing_sprite, Mount_sprite);
-										flag = true;
+										Clothing_sprite.gameObject.transform.localPosition = new Vector3(px, -py, -0.002f);
+										ChangeIm(type, displayAnim.GetGameObject(), 0, Clothing_sprite, Weapon_sprite, Wing_sprite, Mount_sprite);
+										drawn = true;
 									}
 								}
 							}
 						}
 
-						if (!flag && mNeedDefault)
+						if (!drawn && mNeedDefault)
 						{
 							// Type 507 always uses the map's "default" sprite, and type 502 does
 							// so only while dying. Every other type uses the default body.
-							if (mObjectType == 507 || (Action == 7 && mObjectType == 502))
+							if (mObjectType == 507 || (Action == PLAYER_ACTION_DIE && mObjectType == 502))
 							{
 								if (DisplayMap.GameItem != null && Clothing_sprite != null)
 								{
@@ -1021,32 +1021,31 @@ public class DisplayGameObject
 							}
 							else
 							{
-								if (mDressDefaultCache[num2][0] == null)
+								if (mDressDefaultCache[type][PLAYER_ACTION_IDLE] == null)
 								{
-									int num6 = 4;
-									// num6*1000 builds "h/4000/0", idle action, cached at [0][0].
+									// The default body "h/4000/0", idle action, cached at [0][0].
 									// Here dress_id only changes the text logged by ChangeIm.
-									text = "h/" + num6 * 1000 + "/0";
-									mDressDefaultCache[num2][0] = mLoader.LoadAnim(text, false);
-									dress_id = num6 * 1000;
+									path = "h/4000/0";
+									mDressDefaultCache[type][PLAYER_ACTION_IDLE] = mLoader.LoadAnim(path, false);
+									dress_id = 4000;
 								}
 
-								if (mDressDefaultCache[num2][0] != null)
+								if (mDressDefaultCache[type][PLAYER_ACTION_IDLE] != null)
 								{
-									displayAnim = mDressDefaultCache[num2][0];
+									displayAnim = mDressDefaultCache[type][PLAYER_ACTION_IDLE];
 									if (displayAnim != null && displayAnim.GetGameObject() != null)
 									{
-										int px3 = displayAnim.mVDD.getPX(0);
-										int py3 = displayAnim.mVDD.getPy(0);
-										VddPx = px3;
-										VddPy = py3;
+										int px = displayAnim.mVDD.getPX(0);
+										int py = displayAnim.mVDD.getPy(0);
+										VddPx = px;
+										VddPy = py;
 										// These sizes are not scaled by mSize, unlike the body
 										// path above.
 										VddHeight = displayAnim.mVDD.getmaxHeight();
 										VddWidth = displayAnim.mVDD.getmaxWidth();
 										Clothing_sprite.gameObject.transform.localEulerAngles = Vector3.zero;
-										Clothing_sprite.gameObject.transform.localPosition = new Vector3(px3, -py3, -0.002f);
-										ChangeIm(num2, displayAnim.GetGameObject(), 0, Clothing_sprite, Weapon_sprite, Wing_sprite, Mount_sprite);
+										Clothing_sprite.gameObject.transform.localPosition = new Vector3(px, -py, -0.002f);
+										ChangeIm(type, displayAnim.GetGameObject(), 0, Clothing_sprite, Weapon_sprite, Wing_sprite, Mount_sprite);
 									}
 								}
 							}
@@ -1064,7 +1063,7 @@ public class DisplayGameObject
 
 			if (mDressCache != null)
 			{
-				for (int i = 0; i < 10; i++)
+				for (int i = 0; i < PLAYER_ACTION_COUNT; i++)
 				{
 					if (mDressCache[type] != null)
 					{
@@ -1079,7 +1078,7 @@ public class DisplayGameObject
 
 				for (int i = 0; i < 5; i++)
 				{
-					mDressCache.Add(new InterSource.DisplayAnim[10]);
+					mDressCache.Add(new InterSource.DisplayAnim[PLAYER_ACTION_COUNT]);
 				}
 			}
 		}
@@ -1115,7 +1114,7 @@ public class DisplayGameObject
 				mCurrentDir = value;
 				// Values outside 0 to 7 become 0 rather than wrapping, so 8 and -1 both face
 				// direction 0.
-				if (mCurrentDir >= 8 || mCurrentDir < 0)
+				if (mCurrentDir >= PLAYER_DIR_COUNT || mCurrentDir < 0)
 				{
 					mCurrentDir = 0;
 				}
@@ -1133,7 +1132,7 @@ public class DisplayGameObject
 			{
 				// Setting RUN or MOUNT_RUN again keeps the current frame so the loop continues.
 				// Any other set, even to the same action, restarts at frame 0.
-				if ((mCurrentAction == 2 && value == 2) || (mCurrentAction == 9 && value == 9))
+				if ((mCurrentAction == PLAYER_ACTION_RUN && value == PLAYER_ACTION_RUN) || (mCurrentAction == PLAYER_ACTION_MOUNT_RUN && value == PLAYER_ACTION_MOUNT_RUN))
 				{
 					mEnd = false;
 					mHarf = false;
@@ -1146,9 +1145,9 @@ public class DisplayGameObject
 				mCurrentAction = value;
 				// Values outside 0 to 9 become idle, so Action can always index the caches,
 				// framecnt and ZORDER_TABLE.
-				if (mCurrentAction < 0 || mCurrentAction >= 10)
+				if (mCurrentAction < 0 || mCurrentAction >= PLAYER_ACTION_COUNT)
 				{
-					mCurrentAction = 0;
+					mCurrentAction = PLAYER_ACTION_IDLE;
 				}
 			}
 		}
@@ -1169,18 +1168,18 @@ public class DisplayGameObject
 
 			// The count comes from the body animation once it has been requested. framecnt is used
 			// only while none exists for this action. A count of 0 holds the frame still.
-			if (mDressCache[0] != null && mDressCache[0][mCurrentAction] != null)
+			if (mDressCache[PLAYER_TYPE_CLOTH] != null && mDressCache[PLAYER_TYPE_CLOTH][mCurrentAction] != null)
 			{
-				int mFrameCount;
-				if ((mFrameCount = mDressCache[0][mCurrentAction].mFrameCount) > 0)
+				int frameCount;
+				if ((frameCount = mDressCache[PLAYER_TYPE_CLOTH][mCurrentAction].mFrameCount) > 0)
 				{
 					mCurrentFrame++;
-					if (mCurrentFrame >= mFrameCount)
+					if (mCurrentFrame >= frameCount)
 					{
 						// Only RUN and MOUNT_RUN loop. Every other action stops with mEnd set and
 						// the frame back at 0.
 						mCurrentFrame = 0;
-						if (mCurrentAction != 2 && mCurrentAction != 9)
+						if (mCurrentAction != PLAYER_ACTION_RUN && mCurrentAction != PLAYER_ACTION_MOUNT_RUN)
 						{
 							mEnd = true;
 						}
@@ -1189,14 +1188,14 @@ public class DisplayGameObject
 			}
 			else
 			{
-				int num;
-				if ((num = framecnt[mCurrentAction]) > 0)
+				int frameCount;
+				if ((frameCount = framecnt[mCurrentAction]) > 0)
 				{
 					mCurrentFrame++;
-					if (mCurrentFrame >= num)
+					if (mCurrentFrame >= frameCount)
 					{
 						mCurrentFrame = 0;
-						if (mCurrentAction != 2 && mCurrentAction != 9)
+						if (mCurrentAction != PLAYER_ACTION_RUN && mCurrentAction != PLAYER_ACTION_MOUNT_RUN)
 						{
 							mEnd = true;
 						}
@@ -1217,10 +1216,10 @@ public class DisplayGameObject
 			}
 
 			Color color = new Color();
-			bool flag = false;
+			bool collectionChanged = false;
 			switch (type)
 			{
-			case 0:
+			case PLAYER_TYPE_CLOTH:
 				if (atlasData.IsValidSpriteId(id))
 				{
 					// Colour is saved only when the collection changes and put back after
@@ -1229,7 +1228,7 @@ public class DisplayGameObject
 					if (Clothing_sprite.Collection != atlasData)
 					{
 						color = Clothing_sprite.color;
-						flag = true;
+						collectionChanged = true;
 					}
 
 					try
@@ -1244,7 +1243,7 @@ public class DisplayGameObject
 						throw;
 					}
 
-					if (flag)
+					if (collectionChanged)
 					{
 						Clothing_sprite.color = color;
 						Clothing_sprite.transform.localScale = new Vector3(100f, 100f, 1f);
@@ -1256,13 +1255,13 @@ public class DisplayGameObject
 					}
 				}
 				break;
-			case 1:
+			case PLAYER_TYPE_WEAPON:
 				if (atlasData.IsValidSpriteId(id))
 				{
 					if (Weapon_sprite.Collection != atlasData)
 					{
 						color = Weapon_sprite.color;
-						flag = true;
+						collectionChanged = true;
 					}
 
 					try
@@ -1275,25 +1274,25 @@ public class DisplayGameObject
 						throw;
 					}
 
-					if (flag)
+					if (collectionChanged)
 					{
 						Weapon_sprite.color = color;
 						Weapon_sprite.transform.localScale = new Vector3(100f, 100f, 1f);
 						// The weapon stays inactive while mounted or dying. The wing and mount
 						// below stay inactive only while dying.
-						if (!Weapon_sprite.gameObject.activeSelf && !PlayerHide() && Action != 8 && Action != 9 && mCurrentAction != 7)
+						if (!Weapon_sprite.gameObject.activeSelf && !PlayerHide() && Action != PLAYER_ACTION_MOUNT_IDLE && Action != PLAYER_ACTION_MOUNT_RUN && mCurrentAction != PLAYER_ACTION_DIE)
 						{
 							Weapon_sprite.gameObject.SetActive(true);
 						}
 					}
 				}
 				break;
-			case 2:
+			case PLAYER_TYPE_WING:
 				if (atlasData.IsValidSpriteId(id))
 				{
 					if (Wing_sprite.Collection != atlasData)
 					{
-						flag = true;
+						collectionChanged = true;
 					}
 
 					try
@@ -1306,22 +1305,22 @@ public class DisplayGameObject
 						throw;
 					}
 
-					if (flag)
+					if (collectionChanged)
 					{
 						Wing_sprite.transform.localScale = new Vector3(100f, 100f, 1f);
-						if (!Wing_sprite.gameObject.activeSelf && !PlayerHide() && mCurrentAction != 7)
+						if (!Wing_sprite.gameObject.activeSelf && !PlayerHide() && mCurrentAction != PLAYER_ACTION_DIE)
 						{
 							Wing_sprite.gameObject.SetActive(true);
 						}
 					}
 				}
 				break;
-			case 3:
+			case PLAYER_TYPE_MOUNT:
 				if (atlasData.IsValidSpriteId(id))
 				{
 					if (Mount_sprite.Collection != atlasData)
 					{
-						flag = true;
+						collectionChanged = true;
 					}
 
 					try
@@ -1334,10 +1333,10 @@ public class DisplayGameObject
 						throw;
 					}
 
-					if (flag)
+					if (collectionChanged)
 					{
 						Mount_sprite.transform.localScale = new Vector3(100f, 100f, 1f);
-						if (!Mount_sprite.gameObject.activeSelf && !PlayerHide() && mCurrentAction != 7)
+						if (!Mount_sprite.gameObject.activeSelf && !PlayerHide() && mCurrentAction != PLAYER_ACTION_DIE)
 						{
 							Mount_sprite.gameObject.SetActive(true);
 						}
