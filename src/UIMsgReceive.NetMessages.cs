@@ -40,7 +40,7 @@ public partial class UIMsgReceive:MonoBehaviour
 			queueSize = queue.Count;
 		}
 		while(queueSize > 0){
-			InterSource.Msgparam msgpadam;
+			InterSource.Msgparam message;
 			lock (queue) 
 			{
 				if(queue.Count == 0)
@@ -49,17 +49,17 @@ public partial class UIMsgReceive:MonoBehaviour
 					// leaves the switch, so the message is still dequeued afterwards.
 					break;
 				}
-				msgpadam = (InterSource.Msgparam)queue.Peek();
+				message = queue.Peek();
 			}
 
-			switch (msgpadam.msgType)
+			switch (message.msgType)
 			{
 			case 7:
 				DisconnectNet();
 				break;
 			case 0:
 				// param 0 means the connection succeeded; any other value disconnects.
-				if((int)msgpadam.param==0)
+				if((int)message.param==0)
 				{
 					_LoginController.Connect();
 				}
@@ -68,7 +68,7 @@ public partial class UIMsgReceive:MonoBehaviour
 
 				break;
 			case 1:
-				switch((int)msgpadam.param)
+				switch((int)message.param)
 				{
 				case 100:
 					_LoginController.ListCharacter();
@@ -88,7 +88,7 @@ public partial class UIMsgReceive:MonoBehaviour
 
 				// Every result except 100 closes the login effect, including codes that show no
 				// tip above.
-				if((int)msgpadam.param!=100&&loginPanel!=null)
+				if((int)message.param!=100&&loginPanel!=null)
 				{
 					Login login=loginPanel.GetComponent<Login>();
 					login.CloseTeXiao();
@@ -114,19 +114,19 @@ public partial class UIMsgReceive:MonoBehaviour
 					Global.mGameReceive.SendMessage("InitObjBegin");
 					
 					InterSource.Msgparam param1 = new InterSource.Msgparam();
-					param1.msgType = 8195;
+					param1.msgType = (int)MsgType.Interface_CloseLoadingPanel;
 					uiToui(param1);
 
 					InterSource.Msgparam param = new InterSource.Msgparam();
-					// 8195 always goes first. Then 5122 is sent when characters exist, and 5124
-					// when the list is empty.
+					// The loading screen always closes first. Then the select screen opens when
+					// characters exist, and the create screen when the list is empty.
 					if(Global.mInterClient.mCharList.Count > 0)
 					{
-						param.msgType = 5122;
+						param.msgType = (int)MsgType.Interface_OpenSelectCharacterPanel;
 					}
 					else
 					{
-						param.msgType = 5124;
+						param.msgType = (int)MsgType.Interface_OpenCreateCharacterPanel;
 					}
 					param.param = null;
 					uiToui(param);
@@ -140,24 +140,24 @@ public partial class UIMsgReceive:MonoBehaviour
 				}
 				break;
 			case 5:
-				SelectCharacter camera5 = null;
+				SelectCharacter selectCharacter = null;
 				if(selectCharacterPanel!=null)
 				{
-					camera5 = selectCharacterPanel.GetComponent<SelectCharacter>();
+					selectCharacter = selectCharacterPanel.GetComponent<SelectCharacter>();
 				}
 				else
 				{
 					break;
 				}
-				int result=(int)msgpadam.param;
+				int result=(int)message.param;
 				// 100 is success; every other code counts as a failed delete.
 				if(result==100)
 				{
-					camera5.SuccessDelete();
+					selectCharacter.SuccessDelete();
 				}
 				else
 				{
-					camera5.FailedDelete();
+					selectCharacter.FailedDelete();
 				}
 				break;
 			case 6://角色创建成功/失败
@@ -171,7 +171,7 @@ public partial class UIMsgReceive:MonoBehaviour
 					break;
 				}
 
-				Dictionary<string,object> dic=(Dictionary<string,object>)msgpadam.param;
+				Dictionary<string,object> dic=(Dictionary<string,object>)message.param;
 				// This reuses the result variable declared in case 5, because switch sections
 				// share one scope. The dictionary must hold "result", and "resname" on success.
 				result=(int)dic["result"];
@@ -189,13 +189,13 @@ public partial class UIMsgReceive:MonoBehaviour
 		case 4608: //账号异地登录
 				// StartCoroutine runs SessionClosed up to its first yield before
 				// BackToLogin(false) runs.
-				StartCoroutine(SessionClosed(msgpadam.param));
+				StartCoroutine(SessionClosed(message.param));
 
 				//断开游戏网络连接
 				BackToLogin(false);
 				break;
 			case 3://连接游戏网关
-				switch((int)msgpadam.param)
+				switch((int)message.param)
 				{
 				// Closes every login-stage panel that is still open before entering the game.
 				case 100:
@@ -220,7 +220,7 @@ public partial class UIMsgReceive:MonoBehaviour
 					mConnectAgainTime = 0;
 
 					InterSource.Msgparam param2 = new InterSource.Msgparam();
-					param2.msgType = 8195;
+					param2.msgType = (int)MsgType.Interface_CloseLoadingPanel;
 					uiToui(param2);
 
 					// Only a GetSiHuo started by name can be stopped here.
@@ -237,28 +237,27 @@ public partial class UIMsgReceive:MonoBehaviour
 
 					break;
 				case 103://网关服务器连接出错，可以重试
-					Debug.Log("ENTER_GAME_ERROR : "+(int)msgpadam.param);
+					Debug.Log("ENTER_GAME_ERROR : "+(int)message.param);
 					DisplayMap.mConnectState = 5;
 					ShowConnectAgainTips();
 					break;
 				// Any code other than 100 and 103 goes back to the login screen; 103 keeps the
 				// player on a retry tip with state 5.
 				default:
-					Debug.Log("ENTER_GAME_ERROR : "+(int)msgpadam.param);
+					Debug.Log("ENTER_GAME_ERROR : "+(int)message.param);
 					BackToLogin(true);
 					break;
 				}
 				break;
 			case 4864:
-				ProcessChinaLimit(msgpadam.param);
+				ProcessChinaLimit(message.param);
 				break;
 			case 1792:
-				Dictionary<object, object> koo=(Dictionary<object, object>)msgpadam.param;
 				break;
 			case 1793:
-				Dictionary<object,object> godl=(Dictionary<object, object>)msgpadam.param;
+				Dictionary<object,object> vipTimeInfo=(Dictionary<object, object>)message.param;
 				Timenow=System.DateTime.Now.ToUniversalTime().Ticks;
-				VIPTIMELIMIT=(int)godl["level"];
+				VIPTIMELIMIT=(int)vipTimeInfo["level"];
 				// Ticks are 100 ns units, so dividing by 10000000 gives whole seconds since
 				// LoginTime, which must be UTC ticks as well. Example: level 3600, 600 s since
 				// login and mLoadtime 100 give VIPTIME 2900.
@@ -297,8 +296,8 @@ public partial class UIMsgReceive:MonoBehaviour
 				}
 				break;
 			case 1794:
-				Dictionary<object, object> godll=(Dictionary<object, object>)msgpadam.param;
-				VIPDRAWSTATUS=(int)godll["draw"];
+				Dictionary<object, object> vipDrawInfo=(Dictionary<object, object>)message.param;
+				VIPDRAWSTATUS=(int)vipDrawInfo["draw"];
 				if(VIPPanel!=null)
 				{
 					VIP vip1=VIPPanel.GetComponent<VIP>();
@@ -306,9 +305,9 @@ public partial class UIMsgReceive:MonoBehaviour
 				}
 				break;
 			case 1796:
-				Dictionary<object, object> godl2=(Dictionary<object, object>)msgpadam.param;
+				Dictionary<object, object> vipChangeInfo=(Dictionary<object, object>)message.param;
 				Timenow=System.DateTime.Now.ToUniversalTime().Ticks;
-				VIPTIMELIMIT=(int)godl2["level"];
+				VIPTIMELIMIT=(int)vipChangeInfo["level"];
 				VIPTIME=VIPTIMELIMIT-(int)((Timenow-LoginTime)/10000000)-Global.mInterClient.mMainCharacter.mLoadtime;
 				DisplayMap.SetGhostName(Global.mInterClient.mMainCharacter,DisplayMap.mTarget);
 				if(VIPPanel!=null)
@@ -335,13 +334,12 @@ public partial class UIMsgReceive:MonoBehaviour
 				}
 				break;
 			case 1795:
-				Dictionary<object, object> vipstart=(Dictionary<object, object>)msgpadam.param;
 				break;
 			case 2050:
 				if(rankingPanel!=null)
 				{
 					Ranking ranking=rankingPanel.GetComponent<Ranking>();
-					ranking.setData(msgpadam.param);
+					ranking.setData(message.param);
 				}
 				break;
 			case 512:
@@ -386,14 +384,14 @@ public partial class UIMsgReceive:MonoBehaviour
 						if(teamreqPanel==null)
 						{
 							SecPanel=false;
-							loadAssetBundle("teamreqpanel",new AssetInfo.loadAssetBundleComplete(loadTEAMREQ),msgpadam.param);
+							loadAssetBundle("teamreqpanel",new AssetInfo.loadAssetBundleComplete(loadTEAMREQ),message.param);
 						}
 					}
 					else
 					{
 						// Here param is the requester's name; in case 259 it is a dictionary
 						// holding "leader_name".
-						Global.Alert("已拒绝"+(string)msgpadam.param+" 加入队伍");
+						Global.Alert("已拒绝"+(string)message.param+" 加入队伍");
 					}
 				}
 				break;
@@ -406,12 +404,12 @@ public partial class UIMsgReceive:MonoBehaviour
 						if(teaminvitePanel==null)
 						{
 							SecPanel=false;
-							_GamePanelController.ShowTeamInviteIcon(msgpadam.param);
+							_GamePanelController.ShowTeamInviteIcon(message.param);
 						}
 					}
 					else
 					{
-						Dictionary<object,object> request=(Dictionary<object,object>)msgpadam.param;
+						Dictionary<object,object> request=(Dictionary<object,object>)message.param;
 						Global.Alert("已拒绝加入"+(string)request["leader_name"]+" 的队伍");
 					}
 				}
@@ -436,7 +434,7 @@ public partial class UIMsgReceive:MonoBehaviour
 					if(guild.MyGuild!=null)
 					{
 						MyGuild myguild=guild.MyGuild.GetComponent<MyGuild>();
-						myguild.mguildsetdata(((InterGhost)Global.mInterClient.mMainCharacter).mGuildName);
+						myguild.mguildsetdata(Global.mInterClient.mMainCharacter.mGuildName);
 					}
 				}
 				break;
@@ -447,7 +445,7 @@ public partial class UIMsgReceive:MonoBehaviour
 					if(guild.MyGuild!=null)
 					{
 						MyGuild myguild=guild.MyGuild.GetComponent<MyGuild>();
-						myguild.mguildresetdata(((InterGhost)Global.mInterClient.mMainCharacter).mGuildName);
+						myguild.mguildresetdata(Global.mInterClient.mMainCharacter.mGuildName);
 					}
 				}
 				if(DisplayMap.mTarget!=null)
@@ -462,61 +460,61 @@ public partial class UIMsgReceive:MonoBehaviour
 					if(guild.GuildMember!=null)
 					{
 						GuildMember guildmember=guild.GuildMember.GetComponent<GuildMember>();
-						guildmember.setMemberData(((InterGhost)Global.mInterClient.mMainCharacter).mGuildName);
+						guildmember.setMemberData(Global.mInterClient.mMainCharacter.mGuildName);
 					}
 					if(guild.ReqGuildList!=null)
 					{
 						ReqGuildList reqguildlist=guild.ReqGuildList.GetComponent<ReqGuildList>();
-						reqguildlist.reqsetdata(((InterGhost)Global.mInterClient.mMainCharacter).mGuildName);
+						reqguildlist.reqsetdata(Global.mInterClient.mMainCharacter.mGuildName);
 					}
 				}
 				break;
 			case 2049://商店
-				Dictionary<object,InterGoods> goods=(Dictionary<object,InterGoods>)msgpadam.param;
+				Dictionary<object,InterGoods> goods=(Dictionary<object,InterGoods>)message.param;
 				// A null goods dictionary opens no shop.
 				if(goods!=null)
 				{
-					OpenNpcShop(msgpadam.param);
+					OpenNpcShop(message.param);
 				}
 				break;
 			case 2051://公会商店数据
 				if(mallPanel!=null && DisplayMap.mMallState==2)
 				{
 					Mall mallguild = mallPanel.GetComponent<Mall>();
-					mallguild.UpdateGuildData(msgpadam.param);
+					mallguild.UpdateGuildData(message.param);
 				}
 				break;
 			// Channel indexes do not follow message order: 3073 to 3076 map to 0 to 3, 3072 to 4
 			// and 3077 to 5.
 			case 3072:
-				_ChatMessage.FreshRecieveMessage(4, msgpadam.param);
+				_ChatMessage.FreshRecieveMessage(4, message.param);
 				break;
 			case 3073:
-				_ChatMessage.FreshRecieveMessage(0, msgpadam.param);
+				_ChatMessage.FreshRecieveMessage(0, message.param);
 				break;
 			case 3074:
-				_ChatMessage.FreshRecieveMessage(1, msgpadam.param);
+				_ChatMessage.FreshRecieveMessage(1, message.param);
 				break;
 			case 3076:
-				_ChatMessage.FreshRecieveMessage(3, msgpadam.param);
+				_ChatMessage.FreshRecieveMessage(3, message.param);
 				break;
 			case 3075:
-				_ChatMessage.FreshRecieveMessage(2, msgpadam.param);
+				_ChatMessage.FreshRecieveMessage(2, message.param);
 				break;
 			case 3077:
-				_ChatMessage.FreshRecieveMessage(5, msgpadam.param);
+				_ChatMessage.FreshRecieveMessage(5, message.param);
 				break;
 			case 3078:
-				Dictionary<object, object> info = (Dictionary<object, object>)msgpadam.param;
+				Dictionary<object, object> info = (Dictionary<object, object>)message.param;
 				string stringMsg = (string)info["msg"];
 				// Only characters at level 1 or above get the marker stripped and the tip
-				// forwarded as 4883. Otherwise the raw message, marker included, goes to the
+				// forwarded as the activity tip. Otherwise the raw message, marker included, goes to the
 				// system channel.
-				if(((InterGhost)Global.mInterClient.mMainCharacter).mLevel>=1 && stringMsg.Contains("<HDTS>"))
+				if(Global.mInterClient.mMainCharacter.mLevel>=1 && stringMsg.Contains("<HDTS>"))
 				{
 					stringMsg=stringMsg.Replace("<HDTS>",string.Empty);
 					InterSource.Msgparam msg=new InterSource.Msgparam();
-					msg.msgType = 4883;
+					msg.msgType = (int)MsgType.Interface_OpenTempToption;
 					// HDTSSeed is reset to -1 before each forwarded tip.
 					HDTSSeed = -1;
 					msg.param = stringMsg;
@@ -524,22 +522,22 @@ public partial class UIMsgReceive:MonoBehaviour
 				}
 				else
 				{
-					_ChatMessage.ShowSystemMessage(msgpadam.param);
+					_ChatMessage.ShowSystemMessage(message.param);
 				}
 				break;
 			case 3079:
-				_ChatMessage.Showaa(msgpadam.param);
+				_ChatMessage.Showaa(message.param);
 				break;
 			case 3080:
-				_ChatMessage.RecieveEXPMessage(msgpadam.param);
+				_ChatMessage.RecieveEXPMessage(message.param);
 				_DisplayGround.EXP.ExpUpdate();
 				break;
 			case 3088:
-				_ChatMessage.GetSkillActive(msgpadam.param);
-				UpdateRotary(msgpadam.param);
+				_ChatMessage.GetSkillActive(message.param);
+				UpdateRotary(message.param);
 				break;
 			case 3081:
-				_ChatMessage.GetMoneyMessage(msgpadam.param);
+				_ChatMessage.GetMoneyMessage(message.param);
 				break;
 			case 4096:
 				if(_activityController != null)
@@ -550,7 +548,7 @@ public partial class UIMsgReceive:MonoBehaviour
 				littleMap.OtherActivity();
 				break;
 			case 4097:
-				Dictionary<string,int> flagdata = msgpadam.param as Dictionary<string,int>;
+				Dictionary<string,int> flagdata = message.param as Dictionary<string,int>;
 
 				// Both maps are created on the first flag message.
 				if(mDisposeFlag == null)
@@ -565,42 +563,42 @@ public partial class UIMsgReceive:MonoBehaviour
 
 				if(flagdata !=null)
 				{
-					int __window = flagdata["windowid"];
-					int __falg = flagdata["flag"];
+					int windowId = flagdata["windowid"];
+					int flag = flagdata["flag"];
 					// flag packs a state and a count. A remainder of 0 stores the window with
-					// count flag / GUILD. Any other remainder drops the window from both maps, and
+					// count flag / 10. Any other remainder drops the window from both maps, and
 					// that includes negative flags, since C# % keeps the sign. Example: flag
-					// 3*GUILD stores count 3; flag 3*GUILD+1 removes the window.
-					int __one = __falg % GUILD;
-					int __two = __falg / GUILD;
-					if(__one == 0)
+					// 30 stores count 3; flag 31 removes the window.
+					int state = flag % 10;
+					int count = flag / 10;
+					if(state == 0)
 					{
-						if(mDisposeFlag.ContainsKey(__window))
+						if(mDisposeFlag.ContainsKey(windowId))
 						{
-							mDisposeFlag[__window] = __one;
+							mDisposeFlag[windowId] = state;
 						}
 						else
 						{
-							mDisposeFlag.Add(__window,__one);
+							mDisposeFlag.Add(windowId,state);
 						}
-						if(mActivityNum.ContainsKey(__window))
+						if(mActivityNum.ContainsKey(windowId))
 						{
-							mActivityNum[__window] = __two;
+							mActivityNum[windowId] = count;
 						}
 						else
 						{
-							mActivityNum.Add(__window,__two);
+							mActivityNum.Add(windowId,count);
 						}
 					}
 					else
 					{
-						if(mDisposeFlag.ContainsKey(__window))
+						if(mDisposeFlag.ContainsKey(windowId))
 						{
-							mDisposeFlag.Remove(__window);
+							mDisposeFlag.Remove(windowId);
 						}
-						if(mActivityNum.ContainsKey(__window))
+						if(mActivityNum.ContainsKey(windowId))
 						{
-							mActivityNum.Remove(__window);
+							mActivityNum.Remove(windowId);
 						}
 					}
 					littleMap.SetActivityParam();
@@ -621,27 +619,27 @@ public partial class UIMsgReceive:MonoBehaviour
 				if(zzhyPanel!=null)
 				{
 					ZZHY zzhy =zzhyPanel.GetComponent<ZZHY>();
-					zzhy.RecieveMessage(msgpadam.param);
+					zzhy.RecieveMessage(message.param);
 				}
 				if(zgbqPanel!=null)
 				{
 					ZGBQ zgbq=zgbqPanel.GetComponent<ZGBQ>();
-					zgbq.RecieveMessage(msgpadam.param);
+					zgbq.RecieveMessage(message.param);
 				}
 				if(zjjnPanel!=null)
 				{
 					ZJJN zjjn=zjjnPanel.GetComponent<ZJJN>();
-					zjjn.RecieveMessage(msgpadam.param);
+					zjjn.RecieveMessage(message.param);
 				}
 				if(qwfwPanel!=null)
 				{
 					QWFW qwfw=qwfwPanel.GetComponent<QWFW>();
-					qwfw.RecieveMessage(msgpadam.param);
+					qwfw.RecieveMessage(message.param);
 				}
 				if(qhlbPanel!=null)
 				{
 					QHLB qhlb=qhlbPanel.GetComponent<QHLB>();
-					qhlb.RecieveMessage(msgpadam.param);
+					qhlb.RecieveMessage(message.param);
 				}
 				break;
 			case 4100:
@@ -650,38 +648,38 @@ public partial class UIMsgReceive:MonoBehaviour
 				if(qhlbPanel!=null)
 				{
 					QHLB qhlb=qhlbPanel.GetComponent<QHLB>();
-					qhlb.Reco(msgpadam.param);
+					qhlb.Reco(message.param);
 				}
 				if(zzhyPanel!=null)
 				{
 					ZZHY zzhy=zzhyPanel.GetComponent<ZZHY>();
-					zzhy.Reco(msgpadam.param);
+					zzhy.Reco(message.param);
 				}
 				if(zgbqPanel!=null)
 				{
 					ZGBQ zgbq=zgbqPanel.GetComponent<ZGBQ>();
-					zgbq.Reco(msgpadam.param);
+					zgbq.Reco(message.param);
 				}
 				if(kfylPanel!=null)
 				{
 					KFYL kfyl=kfylPanel.GetComponent<KFYL>();
-					kfyl.Reco(msgpadam.param);
+					kfyl.Reco(message.param);
 				}
 				if(zjjnPanel!=null)
 				{
 					ZJJN zjjn=zjjnPanel.GetComponent<ZJJN>();
-					zjjn.Reco(msgpadam.param);
+					zjjn.Reco(message.param);
 				}
 				if(qwfwPanel!=null)
 				{
 					QWFW qwfw=qwfwPanel.GetComponent<QWFW>();
-					qwfw.Reco(msgpadam.param);
+					qwfw.Reco(message.param);
 				}
 				break;
 			case 33280:
 				break;
 			case 33281:
-				InsertTask(msgpadam.param);
+				InsertTask(message.param);
 				break;
 			case 34048:
 				break;
@@ -698,7 +696,7 @@ public partial class UIMsgReceive:MonoBehaviour
 			case 34053:
 				break;
 			case 1024:
-				Dictionary<string,int> infoitem = msgpadam.param as Dictionary<string,int>;
+				Dictionary<string,int> infoitem = message.param as Dictionary<string,int>;
 				if(infoitem!=null)
 				{
 					// Positions 0 to 99 go to the equipment grid, negative ones to the attribute
@@ -714,10 +712,10 @@ public partial class UIMsgReceive:MonoBehaviour
 					}
 					// Durability is refreshed only for these negative slots. The values are
 					// distinct, so there is at most one call per message.
-					int[] array2={-4,-6,-8,-12,-10,-18,-20,-2,-14};
-					for(int i=0;i<array2.Length;i++)
+					int[] durabilitySlots={-4,-6,-8,-12,-10,-18,-20,-2,-14};
+					for(int i=0;i<durabilitySlots.Length;i++)
 					{
-						if(infoitem["position"]==array2[i])
+						if(infoitem["position"]==durabilitySlots[i])
 						{
 							LoadAttributeNaijiu(infoitem["position"]);
 						}
@@ -743,7 +741,7 @@ public partial class UIMsgReceive:MonoBehaviour
 						mPortableShop.ChangeItem(infoitem["position"]);
 					}
 					
-					_ChatMessage.GetEquipMessage(msgpadam.param);
+					_ChatMessage.GetEquipMessage(message.param);
 				}
 				break;
 			case 769:
@@ -762,13 +760,13 @@ public partial class UIMsgReceive:MonoBehaviour
 				}
 				else
 				{
-					ShowMainPower(msgpadam.param);
+					ShowMainPower(message.param);
 				}
 				break;
 			case 768:
 				break;
 			case 1025:
-				dataLoadOk(msgpadam.param);
+				dataLoadOk(message.param);
 				break;
 			case 1026:
 				SlotAdd();
@@ -780,43 +778,43 @@ public partial class UIMsgReceive:MonoBehaviour
 					if(smelter.ZBXLPanel!=null)
 					{
 						XiLian xilian= smelter.ZBXLPanel.GetComponent<XiLian>();
-						xilian.WashResule(msgpadam.param);
+						xilian.WashResule(message.param);
 					}
 				}
 				break;
 			case 2560:
-				SetOtherPlayerTradeInviteButton(msgpadam.param);
+				SetOtherPlayerTradeInviteButton(message.param);
 				break;
 			case 2561:
 				OtherPlayerTradeInfo();
 				break;
 			case 2817:
-				OpenNpcShop(msgpadam.param);
+				OpenNpcShop(message.param);
 				break;
 			case 3584:
-				Info_Player(msgpadam.param);
+				Info_Player(message.param);
 				break;
 			case 33536:
-				processNPCTalk(msgpadam.param);
+				processNPCTalk(message.param);
 				break;
 			case 3330:
-				CheckPLAYERTalk(msgpadam.param);
+				CheckPLAYERTalk(message.param);
 				break;
 			case 3328:
-				NpcTalkWindow(msgpadam);
+				NpcTalkWindow(message);
 				break;
 			case 33793:
 				break;
 			case 33792:
 				break;
 			case 32774:
-				Dictionary<object,object> mapinfo=(Dictionary<object,object>)msgpadam.param;
+				Dictionary<object,object> mapinfo=(Dictionary<object,object>)message.param;
 				// A non-zero limittime loads the countdown. Zero tears down both the dungeon and
 				// the PK countdown and frees unused assets.
 				if((int)mapinfo["limittime"]!=0)
 				{
 					SecPanel=false;
-					loadAssetBundle("fbcounttime",new AssetInfo.loadAssetBundleComplete(loadFBCOUNT),msgpadam.param);
+					loadAssetBundle("fbcounttime",new AssetInfo.loadAssetBundleComplete(loadFBCOUNT),message.param);
 				}
 				else
 				{
@@ -893,19 +891,19 @@ public partial class UIMsgReceive:MonoBehaviour
 				}
 				break;
 			case 3840:
-				processOpenGUIPanel(msgpadam.param);
+				processOpenGUIPanel(message.param);
 				break;
 			case 33049:
-				processNameAdd(msgpadam.param);
+				processNameAdd(message.param);
 				break;
 			case 2304:
-				processActivityLevelChange(msgpadam.param);
+				processActivityLevelChange(message.param);
 				break;
 			case 1280:
-				processNewFunction(msgpadam.param);
+				processNewFunction(message.param);
 				break;
 			case 4352:
-				processSevenDayWindown(msgpadam.param);
+				processSevenDayWindown(message.param);
 				break;
 			case 2064:
 				if(mallPanel != null && DisplayMap.mMallState==2)
@@ -914,7 +912,7 @@ public partial class UIMsgReceive:MonoBehaviour
 				}
 				break;
 			case (int)ChatMessageType.WorldMSG:
-				string worldmsg=(string)msgpadam.param;
+				string worldmsg=(string)message.param;
 				// Null or empty chat text is dropped; the same rule holds for each channel below.
 				if(!string.IsNullOrEmpty(worldmsg) && chatPanel!=null)
 				{
@@ -926,7 +924,7 @@ public partial class UIMsgReceive:MonoBehaviour
 				}
 				break;
 			case (int)ChatMessageType.TradingMSG:
-				string trademsg=(string)msgpadam.param;
+				string trademsg=(string)message.param;
 				if(!string.IsNullOrEmpty(trademsg) && chatPanel!=null)
 				{
 					Chat chat=chatPanel.GetComponent<Chat>();
@@ -937,7 +935,7 @@ public partial class UIMsgReceive:MonoBehaviour
 				}
 				break;
 			case (int)ChatMessageType.GuildMSG:
-				string guildmsg=(string)msgpadam.param;
+				string guildmsg=(string)message.param;
 				if(!string.IsNullOrEmpty(guildmsg) && chatPanel!=null)
 				{
 					Chat chat=chatPanel.GetComponent<Chat>();
@@ -948,7 +946,7 @@ public partial class UIMsgReceive:MonoBehaviour
 				}
 				break;
 			case (int)ChatMessageType.TeamMSG:
-				string teammsg=(string)msgpadam.param;
+				string teammsg=(string)message.param;
 				if(!string.IsNullOrEmpty(teammsg) && chatPanel!=null)
 				{
 					Chat chat=chatPanel.GetComponent<Chat>();
@@ -959,7 +957,7 @@ public partial class UIMsgReceive:MonoBehaviour
 				}
 				break;
 			case (int)ChatMessageType.NewBeeMSG:
-				string newbeemsg = (string)msgpadam.param;
+				string newbeemsg = (string)message.param;
 				if(!string.IsNullOrEmpty(newbeemsg) && chatPanel!=null)
 				{
 					Chat chat = chatPanel.GetComponent<Chat>();
@@ -970,7 +968,7 @@ public partial class UIMsgReceive:MonoBehaviour
 				}
 				break;
 			case (int)ChatMessageType.PersonalMSG:
-				Dictionary<object,object> persodic =(Dictionary<object,object>)msgpadam.param;
+				Dictionary<object,object> persodic =(Dictionary<object,object>)message.param;
 				if(persodic!=null && chatPanel!=null)
 				{
 					Chat chat=chatPanel.GetComponent<Chat>();
@@ -987,41 +985,41 @@ public partial class UIMsgReceive:MonoBehaviour
 					EmailController email = emailPanel.GetComponent<EmailController>();
 					if(email!=null)
 					{
-						email.LoadNetEmail(msgpadam.param,true);
+						email.LoadNetEmail(message.param,true);
 					}
 				}
-				int _emailnum=0 ;
+				int unread=0 ;
 				// Unread mail is the server entries with istate 0 plus local mail. Example: 3
 				// entries of which 1 has istate 0, plus 2 local, gives 3. "EMail" is true whenever
-				// the total is above zero and is sent on as message 5.
-				List<Dictionary<string,int>> _tempData=(List<Dictionary<string,int>>)msgpadam.param;
-				if(_tempData!=null)
+				// the total is above zero and is sent on as Trd_OthersTip.
+				List<Dictionary<string,int>> mails=(List<Dictionary<string,int>>)message.param;
+				if(mails!=null)
 				{
-					for(int i=0;i<_tempData.Count;i++)
+					for(int i=0;i<mails.Count;i++)
 					{
-						if(_tempData[i]["istate"]==0)
+						if(mails[i]["istate"]==0)
 						{
-							_emailnum++;
+							unread++;
 						}
 					}
 				}
-				_emailnum+=LocalEmailCount();
-				Rotary._LeftTopController.mEmailNumLab.text=_emailnum.ToString();
-				mEmailNum=_emailnum;
+				unread+=LocalEmailCount();
+				Rotary._LeftTopController.mEmailNumLab.text=unread.ToString();
+				mEmailNum=unread;
 				littleMap.SetActivityParam();
-				Dictionary<string,bool> _tempEmail=new Dictionary<string,bool>();
-				if(_emailnum==0)
+				Dictionary<string,bool> mailFlag=new Dictionary<string,bool>();
+				if(unread==0)
 				{
-					_tempEmail.Add("EMail",false);
+					mailFlag.Add("EMail",false);
 				}
 				else
 				{
-					_tempEmail.Add("EMail",true);
+					mailFlag.Add("EMail",true);
 				}
-				InterSource.Msgparam _msgpadam=new InterSource.Msgparam();
-				_msgpadam.msgType=5;
-				_msgpadam.param=_tempEmail;
-				uiToui(_msgpadam);
+				InterSource.Msgparam mailMsg=new InterSource.Msgparam();
+				mailMsg.msgType=(int)MsgType.Trd_OthersTip;
+				mailMsg.param=mailFlag;
+				uiToui(mailMsg);
 				break;
 			case 5633:
 				if(emailPanel!=null)
@@ -1029,7 +1027,7 @@ public partial class UIMsgReceive:MonoBehaviour
 					EmailController email = emailPanel.GetComponent<EmailController>();
 					if(email!=null)
 					{
-						email.GetEmailTitle(msgpadam.param);
+						email.GetEmailTitle(message.param);
 					}
 				}
 				break;
@@ -1039,17 +1037,17 @@ public partial class UIMsgReceive:MonoBehaviour
 					EmailController email = emailPanel.GetComponent<EmailController>();
 					if(email!=null)
 					{
-						email.GetEmailContent(msgpadam.param);
+						email.GetEmailContent(message.param);
 					}
 				}
 				break;
 			case 6402:
 				if(PlayerPropertyPanel!=null)
 				{
-					OtherPlayerProperty temp=PlayerPropertyPanel.GetComponent<OtherPlayerProperty>();
-					if(temp!=null)
+					OtherPlayerProperty property=PlayerPropertyPanel.GetComponent<OtherPlayerProperty>();
+					if(property!=null)
 					{
-						temp.WashData(msgpadam.param);
+						property.WashData(message.param);
 					}
 				}
 				break;
@@ -1062,18 +1060,18 @@ public partial class UIMsgReceive:MonoBehaviour
 				Rotary._LeftTopController.mEmailNumLab.text=emailnum.ToString();
 				mEmailNum=emailnum;
 				littleMap.SetActivityParam();
-				Dictionary<string,bool> temp1=new Dictionary<string,bool>();
-				temp1.Add("EMail",true);
-				InterSource.Msgparam _uipMSG=new InterSource.Msgparam();
-				_uipMSG.msgType=5;
-				_uipMSG.param=temp1;
-				uiToui(_uipMSG);
+				Dictionary<string,bool> newMailFlag=new Dictionary<string,bool>();
+				newMailFlag.Add("EMail",true);
+				InterSource.Msgparam newMailMsg=new InterSource.Msgparam();
+				newMailMsg.msgType=(int)MsgType.Trd_OthersTip;
+				newMailMsg.param=newMailFlag;
+				uiToui(newMailMsg);
 				if(emailPanel!=null)
 				{
 					EmailController email = emailPanel.GetComponent<EmailController>();
 					if(email!=null)
 					{
-						email.AddEmail(msgpadam.param);
+						email.AddEmail(message.param);
 					}
 				}
 				break;
@@ -1083,7 +1081,7 @@ public partial class UIMsgReceive:MonoBehaviour
 					EmailController email = emailPanel.GetComponent<EmailController>();
 					if(email!=null)
 					{
-						email.DeleteEmail(msgpadam.param);
+						email.DeleteEmail(message.param);
 					}
 				}
 				break;
@@ -1093,7 +1091,7 @@ public partial class UIMsgReceive:MonoBehaviour
 					EmailController email = emailPanel.GetComponent<EmailController>();
 					if(email!=null)
 					{
-						email.SuccessLingqu(msgpadam.param);
+						email.SuccessLingqu(message.param);
 					}
 				}
 				break;
@@ -1114,7 +1112,7 @@ public partial class UIMsgReceive:MonoBehaviour
 			case 32776://玩家等级提升
 				// Unboxing needs the param boxed exactly as uint; a boxed int throws
 				// InvalidCastException.
-				uint player_param = (uint)msgpadam.param;
+				uint player_param = (uint)message.param;
 				if(DisplayMap.mTarget!=null && player_param.Equals(DisplayMap.mTarget.mParam))
 				{
 					// If the tip is already open, this message closes it instead of opening a
@@ -1124,7 +1122,7 @@ public partial class UIMsgReceive:MonoBehaviour
 						PanelOut(true);
 						TipsPanelState=ZHUANSHENSUCESS;
 						TipsNum.Add(ZHUANSHENSUCESS);
-						SetTipsPanel(msgpadam.param);
+						SetTipsPanel(message.param);
 
 						if(DisplayMap.mTarget!=null)
 						{
@@ -1140,19 +1138,19 @@ public partial class UIMsgReceive:MonoBehaviour
 				{
 					if(DisplayMap.mLayerMid!=null)
 					{
-						DisplayPixesObject  gg=DisplayMap.mLayerMid.find_object(player_param);
-						InterGhost itemp=null;
+						DisplayPixesObject player=DisplayMap.mLayerMid.find_object(player_param);
+						InterGhost ghost=null;
 						lock(Global.mInterClient.mMap.mGhosts)
 						{
 							// The ghost map is keyed by the id's string form.
 							if(Global.mInterClient.mMap.mGhosts.ContainsKey(player_param.ToString()))
 							{
-								itemp = Global.mInterClient.mMap.mGhosts[player_param.ToString()];
+								ghost = Global.mInterClient.mMap.mGhosts[player_param.ToString()];
 							}
 						}
-						if(gg!=null && itemp!=null)
+						if(player!=null && ghost!=null)
 						{
-							DisplayMap.SetGhostName(itemp,(DisplayObjectPlayer)(object)gg);
+							DisplayMap.SetGhostName(ghost,(DisplayObjectPlayer)player);
 						}
 					}
 				}
@@ -1163,12 +1161,10 @@ public partial class UIMsgReceive:MonoBehaviour
 			case 6400:
 				break;
 			case 6401:
-				Dictionary<string,int> _temp=(Dictionary<string,int>)msgpadam.param;
-				if(_temp!=null)
+				Dictionary<string,int> expInfo=(Dictionary<string,int>)message.param;
+				if(expInfo!=null)
 				{
-					int ilevel=_temp["ilevel"];
-					int ireborn_level=_temp["ireborn_level"];
-					int ipercentage=_temp["ipercentage"];
+					int ipercentage=expInfo["ipercentage"];
 					// mWorldExp is reset first, so a zero or negative percentage clears it.
 					DisplayMap.mWorldExp=0;
 					if(ipercentage > 0)
