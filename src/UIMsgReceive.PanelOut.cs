@@ -46,8 +46,8 @@ public partial class UIMsgReceive : MonoBehaviour
 				this.PortableShopFlag = false;
 				if (this.GuildTipsFlag && this.guildTipsPanel != null)
 				{
-					GuildTips component = this.guildTipsPanel.GetComponent<GuildTips>();
-					if (component.mType == GuildTips.GuildType.OneKeySell)
+					GuildTips guildTips = this.guildTipsPanel.GetComponent<GuildTips>();
+					if (guildTips.mType == GuildTips.GuildType.OneKeySell)
 					{
 						this.DestroyGuildTipsPanel();
 					}
@@ -89,9 +89,9 @@ public partial class UIMsgReceive : MonoBehaviour
 				{
 					for (int j = 0; j < 9; j++)
 					{
-						int id2 = 310002 + j;
-						string key2 = "in/" + id2;
-						this.WingPanelObj.mLoader.DestroyedAnim(key2);
+						int id = 310002 + j;
+						string key = "in/" + id;
+						this.WingPanelObj.mLoader.DestroyedAnim(key);
 					}
 				}
 				UnityEngine.Object.Destroy(this.wingPanel);
@@ -142,7 +142,7 @@ public partial class UIMsgReceive : MonoBehaviour
 				this.ActivityFlag = false;
 			}
 			break;
-		case 68:
+		case PLATERPROPERTY:
 			if (this.PlayerPropertyPanel != null)
 			{
 				UnityEngine.Object.Destroy(this.PlayerPropertyPanel);
@@ -151,7 +151,7 @@ public partial class UIMsgReceive : MonoBehaviour
 				this.PlayerPropertyFlag = false;
 			}
 			break;
-		case 66:
+		case SELLPANEL:
 			if (this.SellPanel != null)
 			{
 				UnityEngine.Object.Destroy(this.SellPanel);
@@ -161,7 +161,7 @@ public partial class UIMsgReceive : MonoBehaviour
 				this._xmlDataParse.mIsSell = false;
 			}
 			break;
-		case 64:
+		case TRANSACTION:
 			if (this.TransactionPanel != null)
 			{
 				if (Global.mInterClient.mMainCharacter.mTradeTarget != string.Empty)
@@ -184,8 +184,8 @@ public partial class UIMsgReceive : MonoBehaviour
 				this.SkillopenFlag = false;
 				if (this.GuildTipsFlag && this.guildTipsPanel != null)
 				{
-					GuildTips component2 = this.guildTipsPanel.GetComponent<GuildTips>();
-					if (component2.mType == GuildTips.GuildType.OpenSkill)
+					GuildTips guildTips = this.guildTipsPanel.GetComponent<GuildTips>();
+					if (guildTips.mType == GuildTips.GuildType.OpenSkill)
 					{
 						this.DestroyGuildTipsPanel();
 					}
@@ -195,15 +195,15 @@ public partial class UIMsgReceive : MonoBehaviour
 		case 6:
 			if (this.smelterPanel != null)
 			{
-				Smelter component3 = this.smelterPanel.GetComponent<Smelter>();
-				component3.PanelOut();
+				Smelter smelter = this.smelterPanel.GetComponent<Smelter>();
+				smelter.PanelOut();
 				UnityEngine.Object.Destroy(this.smelterPanel);
 				this.smelterPanel = null;
 				this.SmelteropenFlag = false;
 				if (this.GuildTipsFlag && this.guildTipsPanel != null)
 				{
-					GuildTips component4 = this.guildTipsPanel.GetComponent<GuildTips>();
-					if (component4.mType == GuildTips.GuildType.QiangHuaGuild)
+					GuildTips guildTips = this.guildTipsPanel.GetComponent<GuildTips>();
+					if (guildTips.mType == GuildTips.GuildType.QiangHuaGuild)
 					{
 						this.DestroyGuildTipsPanel();
 					}
@@ -237,7 +237,7 @@ public partial class UIMsgReceive : MonoBehaviour
 				this.RankopenFlag = false;
 			}
 			break;
-		case 47:
+		case VIP:
 			if (this.VIPPanel != null)
 			{
 				UnityEngine.Object.Destroy(this.VIPPanel);
@@ -270,7 +270,7 @@ public partial class UIMsgReceive : MonoBehaviour
 				this.MallopenFlag = false;
 			}
 			break;
-		case 10:
+		case GUILD:
 			if (this.guildPanel != null)
 			{
 				UnityEngine.Object.Destroy(this.guildPanel);
@@ -278,8 +278,8 @@ public partial class UIMsgReceive : MonoBehaviour
 				this.GuildopenFlag = false;
 				if (this.GuildTipsFlag && this.guildTipsPanel != null)
 				{
-					GuildTips component5 = this.guildTipsPanel.GetComponent<GuildTips>();
-					if (component5.mType == GuildTips.GuildType.OpenGuild)
+					GuildTips guildTips = this.guildTipsPanel.GetComponent<GuildTips>();
+					if (guildTips.mType == GuildTips.GuildType.OpenGuild)
 					{
 						this.DestroyGuildTipsPanel();
 					}
@@ -289,10 +289,10 @@ public partial class UIMsgReceive : MonoBehaviour
 		case 11:
 			if (this.settingPanel != null)
 			{
-				SettingPanelController component6 = this.settingPanel.GetComponent<SettingPanelController>();
-				if (component6 != null)
+				SettingPanelController setting = this.settingPanel.GetComponent<SettingPanelController>();
+				if (setting != null)
 				{
-					component6.ClosePanel();
+					setting.ClosePanel();
 				}
 				UnityEngine.Object.Destroy(this.settingPanel);
 				this.settingPanel = null;
@@ -347,7 +347,7 @@ public partial class UIMsgReceive : MonoBehaviour
 				this.GameInstPanel = null;
 			}
 			break;
-		case 50:
+		case NEWPLAYERTIPS:
 			if (this.newPlayerTipsPanel != null)
 			{
 				UnityEngine.Object.Destroy(this.newPlayerTipsPanel);
@@ -357,7 +357,7 @@ public partial class UIMsgReceive : MonoBehaviour
 				this._xmlDataParse.doAddLivenessAnim();
 			}
 			break;
-		case 44:
+		case DIALOGPANEL:
 			if (this._dialogController.gameObject.activeSelf)
 			{
 				this._dialogController.StopItween();
@@ -374,7 +374,7 @@ public partial class UIMsgReceive : MonoBehaviour
 				this._dialogControllerSpecial.gameObject.SetActive(false);
 			}
 			break;
-		case 43:
+		case TASKPANEL:
 			if (this.taskPanel != null)
 			{
 				UnityEngine.Object.Destroy(this.taskPanel);
@@ -407,7 +407,7 @@ public partial class UIMsgReceive : MonoBehaviour
 				this.TesewanfaReady = 0;
 			}
 			break;
-		case 88:
+		case BOSSITEM:
 			if (this.BOSSPanel != null)
 			{
 				UnityEngine.Object.Destroy(this.BOSSPanel);
@@ -432,7 +432,7 @@ public partial class UIMsgReceive : MonoBehaviour
 				this.bonusitemopenFlag = false;
 			}
 			break;
-		case 61:
+		case SEVENDAY:
 			if (this.sevendayPanel != null)
 			{
 				UnityEngine.Object.Destroy(this.sevendayPanel);
@@ -440,7 +440,7 @@ public partial class UIMsgReceive : MonoBehaviour
 				this.sevendayFlag = false;
 			}
 			break;
-		case 80:
+		case CZJL:
 			if (this.CzJlPanel != null)
 			{
 				UnityEngine.Object.Destroy(this.CzJlPanel);
@@ -448,7 +448,7 @@ public partial class UIMsgReceive : MonoBehaviour
 				this.CzJlFlag = false;
 			}
 			break;
-		case 62:
+		case EVERYDAY:
 			if (this.everydayPanel != null)
 			{
 				UnityEngine.Object.Destroy(this.everydayPanel);
@@ -457,15 +457,15 @@ public partial class UIMsgReceive : MonoBehaviour
 				this.mSignIn = null;
 				if (this.GuildTipsFlag && this.guildTipsPanel != null)
 				{
-					GuildTips component7 = this.guildTipsPanel.GetComponent<GuildTips>();
-					if (component7.mType == GuildTips.GuildType.SignInGuild)
+					GuildTips guildTips = this.guildTipsPanel.GetComponent<GuildTips>();
+					if (guildTips.mType == GuildTips.GuildType.SignInGuild)
 					{
 						this.DestroyGuildTipsPanel();
 					}
 				}
 			}
 			break;
-		case 70:
+		case SHENQI:
 			if (this.shenqiPanel != null)
 			{
 				UnityEngine.Object.Destroy(this.shenqiPanel);
@@ -473,7 +473,7 @@ public partial class UIMsgReceive : MonoBehaviour
 				this.shenqiFlag = false;
 			}
 			break;
-		case 71:
+		case SHOUCHONG:
 			if (this.shouchongPanel != null)
 			{
 				UnityEngine.Object.Destroy(this.shouchongPanel);
@@ -481,7 +481,7 @@ public partial class UIMsgReceive : MonoBehaviour
 				this.shouchongFlag = false;
 			}
 			break;
-		case 74:
+		case SVIP:
 			if (this.svipPanel != null)
 			{
 				UnityEngine.Object.Destroy(this.svipPanel);
@@ -489,7 +489,7 @@ public partial class UIMsgReceive : MonoBehaviour
 				this.svipFlag = false;
 			}
 			break;
-		case 72:
+		case CHAOZHI:
 			if (this.chaozhiPanel != null)
 			{
 				UnityEngine.Object.Destroy(this.chaozhiPanel);
@@ -506,7 +506,7 @@ public partial class UIMsgReceive : MonoBehaviour
 				this.bonusdepotopenFlag = false;
 			}
 			break;
-		case 19:
+		case QHLB:
 			if (this.qhlbPanel != null)
 			{
 				UnityEngine.Object.Destroy(this.qhlbPanel);
@@ -514,7 +514,7 @@ public partial class UIMsgReceive : MonoBehaviour
 				this.QHLBopenFlag = false;
 			}
 			break;
-		case 23:
+		case ZGBQ:
 			if (this.zgbqPanel != null)
 			{
 				UnityEngine.Object.Destroy(this.zgbqPanel);
@@ -522,7 +522,7 @@ public partial class UIMsgReceive : MonoBehaviour
 				this.ZGBQopenFlag = false;
 			}
 			break;
-		case 24:
+		case ZZHY:
 			if (this.zzhyPanel != null)
 			{
 				UnityEngine.Object.Destroy(this.zzhyPanel);
@@ -530,7 +530,7 @@ public partial class UIMsgReceive : MonoBehaviour
 				this.ZZHYopenFlag = false;
 			}
 			break;
-		case 21:
+		case ZJJN:
 			if (this.zjjnPanel != null)
 			{
 				UnityEngine.Object.Destroy(this.zjjnPanel);
@@ -538,7 +538,7 @@ public partial class UIMsgReceive : MonoBehaviour
 				this.ZJJNopenFlag = false;
 			}
 			break;
-		case 92:
+		case THLB:
 			if (this.thlbPanel != null)
 			{
 				UnityEngine.Object.Destroy(this.thlbPanel);
@@ -578,7 +578,7 @@ public partial class UIMsgReceive : MonoBehaviour
 				this.iwantbestrongOpenFlag = false;
 			}
 			break;
-		case 20:
+		case KFYL:
 			if (this.kfylPanel != null)
 			{
 				UnityEngine.Object.Destroy(this.kfylPanel);
@@ -586,7 +586,7 @@ public partial class UIMsgReceive : MonoBehaviour
 				this.KFYLopenFlag = false;
 			}
 			break;
-		case 22:
+		case QWFW:
 			if (this.qwfwPanel != null)
 			{
 				UnityEngine.Object.Destroy(this.qwfwPanel);
@@ -602,7 +602,7 @@ public partial class UIMsgReceive : MonoBehaviour
 				this.LivenessFlag = false;
 			}
 			break;
-		case 65:
+		case TRANSFER:
 			if (this.transferPanel != null)
 			{
 				UnityEngine.Object.Destroy(this.transferPanel);
@@ -620,7 +620,7 @@ public partial class UIMsgReceive : MonoBehaviour
 				this.KaifuPanelFlag = false;
 			}
 			break;
-		case 76:
+		case JIJIN:
 			if (this.jijinPanel != null)
 			{
 				UnityEngine.Object.Destroy(this.jijinPanel);
@@ -628,7 +628,7 @@ public partial class UIMsgReceive : MonoBehaviour
 				this.JiJinFlag = false;
 			}
 			break;
-		case 52:
+		case SIHUO:
 			if (this.SIHUOPanel != null)
 			{
 				UnityEngine.Object.Destroy(this.SIHUOPanel);
@@ -636,7 +636,7 @@ public partial class UIMsgReceive : MonoBehaviour
 				this.sihuoFlag = false;
 			}
 			break;
-		case 45:
+		case EMAIL:
 			if (this.emailPanel != null)
 			{
 				UnityEngine.Object.Destroy(this.emailPanel);
@@ -644,26 +644,26 @@ public partial class UIMsgReceive : MonoBehaviour
 				this.EmailFlag = false;
 			}
 			break;
-		case 18:
+		case FULI:
 			if (this.fuliPanel != null)
 			{
-				Fuli component8 = this.fuliPanel.GetComponent<Fuli>();
+				Fuli fuli = this.fuliPanel.GetComponent<Fuli>();
 				UnityEngine.Object.Destroy(this.fuliPanel);
 				this.fuliPanel = null;
 				this.fuliFlag = false;
 				if (this.GuildTipsFlag && this.guildTipsPanel != null)
 				{
-					GuildTips component9 = this.guildTipsPanel.GetComponent<GuildTips>();
-					switch (component8.State)
+					GuildTips guildTips = this.guildTipsPanel.GetComponent<GuildTips>();
+					switch (fuli.State)
 					{
 					case 0:
-						if (component9.mType == GuildTips.GuildType.LevelGift)
+						if (guildTips.mType == GuildTips.GuildType.LevelGift)
 						{
 							this.DestroyGuildTipsPanel();
 						}
 						break;
 					case 2:
-						if (component9.mType == GuildTips.GuildType.OnLineGift)
+						if (guildTips.mType == GuildTips.GuildType.OnLineGift)
 						{
 							this.DestroyGuildTipsPanel();
 						}
@@ -689,7 +689,7 @@ public partial class UIMsgReceive : MonoBehaviour
 				this.rechargeActivityFlag = false;
 			}
 			break;
-		case 78:
+		case OFFLINE:
 			if (this.offLinePanel != null)
 			{
 				UnityEngine.Object.Destroy(this.offLinePanel);
@@ -706,8 +706,8 @@ public partial class UIMsgReceive : MonoBehaviour
 				{
 					for (int k = 1; k < 7; k++)
 					{
-						string key3 = "mount/" + k;
-						this.mount.mLoader.DestroyedAnim(key3);
+						string key = "mount/" + k;
+						this.mount.mLoader.DestroyedAnim(key);
 					}
 				}
 				UnityEngine.Object.Destroy(this.MountPanel);
@@ -724,7 +724,7 @@ public partial class UIMsgReceive : MonoBehaviour
 				this.ZhuanShengShiZheFlag = false;
 			}
 			break;
-		case 84:
+		case EIGHTDIAGRAMS:
 			if (this.eightDiagramsPanel != null)
 			{
 				UnityEngine.Object.Destroy(this.eightDiagramsPanel);
@@ -732,7 +732,7 @@ public partial class UIMsgReceive : MonoBehaviour
 				this.eightDiagramsOpenFlag = false;
 			}
 			break;
-		case 86:
+		case IMPERIALHEGEMONY:
 			if (this.impHegemonyPanel != null)
 			{
 				UnityEngine.Object.Destroy(this.impHegemonyPanel);
@@ -775,7 +775,7 @@ public partial class UIMsgReceive : MonoBehaviour
 		{
 			this.isNeedToReOpenIWantBeStrongFlag = 0;
 			InterSource.Msgparam msgparam = new InterSource.Msgparam();
-			msgparam.msgType = 20488;
+			msgparam.msgType = (int)MsgType.Interface_OpenIWantToBeStronger;
 			this.uiToui(msgparam);
 		}
 	}
@@ -796,8 +796,8 @@ public partial class UIMsgReceive : MonoBehaviour
 	{
 		if (this.GuildTipsFlag && this.guildTipsPanel != null)
 		{
-			GuildTips component = this.guildTipsPanel.GetComponent<GuildTips>();
-			switch (component.mType)
+			GuildTips guildTips = this.guildTipsPanel.GetComponent<GuildTips>();
+			switch (guildTips.mType)
 			{
 			case GuildTips.GuildType.SignInGuild:
 				PlayerPrefs.SetString("mSignTips", Global.mInterClient.mMainCharacter.mName);
