@@ -5,7 +5,7 @@ public partial class UIMsgReceive : MonoBehaviour {
 	
 	public void uiToui(object obj)
 	{		
-		bool isDestory = true;
+		bool isDestroy = true;
 		InterSource.Msgparam param = (InterSource.Msgparam)obj;
 		switch(param.msgType)
 		{		
@@ -102,7 +102,7 @@ public partial class UIMsgReceive : MonoBehaviour {
 					_BGController.center_y = -7;
 					_BGController.width = 1113;
 					_BGController.height = 680;
-					_BGController.innerToTop = TRANSACTION;
+					_BGController.innerToTop = 64;
 					_BGController.innerBGLeftX = -531;
 					_BGController.innerBGTopY = 269;
 					_BGController.innerBGWidth = 1063;
@@ -266,7 +266,7 @@ public partial class UIMsgReceive : MonoBehaviour {
 					_BGController.center_y = -5;
 					_BGController.width = 1136;
 					_BGController.height = 700;	
-					_BGController.innerToTop = TRANSACTION;
+					_BGController.innerToTop = 64;
 					_BGController.innerBGLeftX = -543;
 					_BGController.innerBGTopY = 281;
 					_BGController.innerBGWidth = 1086;
@@ -611,7 +611,7 @@ public partial class UIMsgReceive : MonoBehaviour {
 					_BGController.center_y = 0;
 					_BGController.width = 1111;
 					_BGController.height = 706;
-					_BGController.innerToTop = HDTSMSG;
+					_BGController.innerToTop = 127;
 					_BGController.innerBGLeftX = -531;
 					_BGController.innerBGTopY = 290;
 					_BGController.innerBGWidth = 1057;
@@ -647,7 +647,7 @@ public partial class UIMsgReceive : MonoBehaviour {
 					_BGController.center_y = -5;
 					_BGController.width = 1136;
 					_BGController.height = 700;	
-					_BGController.innerToTop = TRANSACTION;
+					_BGController.innerToTop = 64;
 					_BGController.innerBGLeftX = -543;
 					_BGController.innerBGTopY = 281;
 					_BGController.innerBGWidth = 1086;
@@ -677,7 +677,7 @@ public partial class UIMsgReceive : MonoBehaviour {
 					_BGController.center_y = 0;
 					_BGController.width = 1280;
 					_BGController.height = 700;
-					_BGController.innerToTop = SVIP;
+					_BGController.innerToTop = 74;
 					_BGController.innerBGLeftX = -610;
 					_BGController.innerBGTopY = 267;
 					_BGController.innerBGWidth = 1220;
@@ -721,7 +721,7 @@ public partial class UIMsgReceive : MonoBehaviour {
                     _BGController.center_y = 0;
                     _BGController.width = 1280;
                     _BGController.height = 700;
-                    _BGController.innerToTop = SVIP;
+                    _BGController.innerToTop = 74;
                     _BGController.innerBGLeftX = -610;
                     _BGController.innerBGTopY = 267;
                     _BGController.innerBGWidth = 1220;
@@ -746,7 +746,7 @@ public partial class UIMsgReceive : MonoBehaviour {
                     _BGController.center_y = 0;
                     _BGController.width = 1280;
                     _BGController.height = 700;
-                    _BGController.innerToTop = SVIP;
+                    _BGController.innerToTop = 74;
                     _BGController.innerBGLeftX = -610;
                     _BGController.innerBGTopY = 267;
                     _BGController.innerBGWidth = 1220;
@@ -771,7 +771,7 @@ public partial class UIMsgReceive : MonoBehaviour {
                     _BGController.center_y = 0;
                     _BGController.width = 1200;
                     _BGController.height = 700;
-                    _BGController.innerToTop = SVIP;
+                    _BGController.innerToTop = 74;
                     _BGController.innerBGLeftX = -580;
                     _BGController.innerBGTopY = 267;
                     _BGController.innerBGWidth = 1150;
@@ -799,7 +799,7 @@ public partial class UIMsgReceive : MonoBehaviour {
 					_BGController.center_y = 0;
 					_BGController.width = 1122;
 					_BGController.height = 702;
-					_BGController.innerToTop = TRANSACTION;
+					_BGController.innerToTop = 64;
 					_BGController.innerBGLeftX = -530;
 					_BGController.innerBGTopY = 284;
 					_BGController.innerBGWidth = 1061;
@@ -846,7 +846,7 @@ public partial class UIMsgReceive : MonoBehaviour {
 					_BGController.center_y = 0;
 					_BGController.width = 1180;
 					_BGController.height = 682;
-					_BGController.innerToTop = TRANSACTION;
+					_BGController.innerToTop = 64;
 					_BGController.innerBGLeftX = -558;
 					_BGController.innerBGTopY = 272;
 					_BGController.innerBGWidth = 1124;
@@ -895,7 +895,7 @@ public partial class UIMsgReceive : MonoBehaviour {
 					_BGController.center_y = 0;
 					_BGController.width = 1111;
 					_BGController.height = 697;
-					_BGController.innerToTop = TRANSACTION;
+					_BGController.innerToTop = 64;
 					_BGController.innerBGLeftX = -530;
 					_BGController.innerBGTopY = 284;
 					_BGController.innerBGWidth = 1061;
@@ -945,7 +945,7 @@ public partial class UIMsgReceive : MonoBehaviour {
 					_BGController.center_y = 0;
 					_BGController.width = 1111;
 					_BGController.height = 697;
-					_BGController.innerToTop = TRANSACTION;
+					_BGController.innerToTop = 64;
 					_BGController.innerBGLeftX = -530;
 					_BGController.innerBGTopY = 284;
 					_BGController.innerBGWidth = 1061;
@@ -996,7 +996,7 @@ public partial class UIMsgReceive : MonoBehaviour {
 					_BGController.center_y = 0;
 					_BGController.width = 1111;
 					_BGController.height = 697;
-					_BGController.innerToTop = TRANSACTION;
+					_BGController.innerToTop = 64;
 					_BGController.innerBGLeftX = -530;
 					_BGController.innerBGTopY = 284;
 					_BGController.innerBGWidth = 1061;
@@ -1046,7 +1046,7 @@ public partial class UIMsgReceive : MonoBehaviour {
 					_BGController.center_y = 0;
 					_BGController.width = 1111;
 					_BGController.height = 697;
-					_BGController.innerToTop = TRANSACTION;
+					_BGController.innerToTop = 64;
 					_BGController.innerBGLeftX = -530;
 					_BGController.innerBGTopY = 284;
 					_BGController.innerBGWidth = 1061;
@@ -1097,7 +1097,7 @@ public partial class UIMsgReceive : MonoBehaviour {
 					_BGController.center_y = 0;
 					_BGController.width = 1111;
 					_BGController.height = 697;
-					_BGController.innerToTop = TRANSACTION;
+					_BGController.innerToTop = 64;
 					_BGController.innerBGLeftX = -530;
 					_BGController.innerBGTopY = 284;
 					_BGController.innerBGWidth = 1061;
@@ -1151,8 +1151,8 @@ public partial class UIMsgReceive : MonoBehaviour {
 			
 			case (int)MsgType.Interface_CloseEveryActivityTips://关闭每日活动提示-2014.9.25
 				if(param.param != null)
-					isDestory = (bool)param.param;
-				ClosePanel(ACTIPS,isDestory);
+					isDestroy = (bool)param.param;
+				ClosePanel(ACTIPS,isDestroy);
 				_ChatMessage.isShowingActTip = false;
 				break;
 			
@@ -1175,7 +1175,7 @@ public partial class UIMsgReceive : MonoBehaviour {
 			
 			case (int)MsgType.Interface_CloseActivateTips://关闭符文tips
 				
-				ClosePanel(AVATIPS,isDestory);		
+				ClosePanel(AVATIPS,isDestroy);		
 				
 				break;
 			
@@ -1199,7 +1199,7 @@ public partial class UIMsgReceive : MonoBehaviour {
 			
 			case (int)MsgType.Interface_CloseEquipTips:
 			
-				ClosePanel(EQTIPS,isDestory);			
+				ClosePanel(EQTIPS,isDestroy);			
 				break;
 			
 			case (int)MsgType.Interface_OpenTaskTips:
@@ -1211,7 +1211,7 @@ public partial class UIMsgReceive : MonoBehaviour {
 			
 			case (int)MsgType.Interface_CloseTaskTips:
 			
-				ClosePanel(TSTIPS,isDestory);			
+				ClosePanel(TSTIPS,isDestroy);			
 				break;		
 
 			case (int)MsgType.Interface_OpenChangeOperateTips:
@@ -1230,7 +1230,7 @@ public partial class UIMsgReceive : MonoBehaviour {
 				break;
 			case (int)MsgType.Interface_CloseChangeOperateTips:
 			
-				ClosePanel(CITIPS,isDestory);			
+				ClosePanel(CITIPS,isDestroy);			
 				break;
 			case (int)MsgType.Interface_OpenVipAlertTips:
 			
@@ -1243,13 +1243,13 @@ public partial class UIMsgReceive : MonoBehaviour {
 				break;
 			case (int)MsgType.Interface_CloseVipAlertTips:
 			
-				ClosePanel(VIPALERT,isDestory);			
+				ClosePanel(VIPALERT,isDestroy);			
 				break;
 			case (int)MsgType.Interface_OpenTempToption:
 			
 				if(hdtsPanel != null)
 				{
-					ClosePanel(HDTSMSG,isDestory);		
+					ClosePanel(HDTSMSG,isDestroy);		
 				}
 			
 				TipsPanelState = HDTSMSG;
@@ -1258,7 +1258,7 @@ public partial class UIMsgReceive : MonoBehaviour {
 				break;
 			case (int)MsgType.Interface_CloseTempToption:
 				
-				ClosePanel(HDTSMSG,isDestory);			
+				ClosePanel(HDTSMSG,isDestroy);			
 				break;
 
 			case (int)MsgType.Interface_CloseZhuanSheng:
@@ -1354,7 +1354,7 @@ public partial class UIMsgReceive : MonoBehaviour {
 					_BGController.center_y = 0;
 					_BGController.width = 1146;
 					_BGController.height = 676;
-					_BGController.innerToTop = TRANSACTION;
+					_BGController.innerToTop = 64;
 					_BGController.innerBGLeftX = -548;
 					_BGController.innerBGTopY = 273;
 					_BGController.innerBGWidth = 1096;
@@ -1406,7 +1406,7 @@ public partial class UIMsgReceive : MonoBehaviour {
 					_BGController.center_y = 0;
 					_BGController.width = 1146;
 					_BGController.height = 676;
-					_BGController.innerToTop = TRANSACTION;
+					_BGController.innerToTop = 64;
 					_BGController.innerBGLeftX = -548;
 					_BGController.innerBGTopY = 273;
 					_BGController.innerBGWidth = 1096;
@@ -1563,7 +1563,7 @@ public partial class UIMsgReceive : MonoBehaviour {
 					_BGController.center_y = 0;
 					_BGController.width = 1146;
 					_BGController.height = 677;
-					_BGController.innerToTop = SHENQI;
+					_BGController.innerToTop = 70;
 					_BGController.innerBGLeftX = -548;
 					_BGController.innerBGTopY = 268;
 					_BGController.innerBGWidth = 1096;
@@ -1594,7 +1594,7 @@ public partial class UIMsgReceive : MonoBehaviour {
 					_BGController.center_y = 0;
 					_BGController.width = 816;
 					_BGController.height = 382;
-					_BGController.innerToTop = TRANSFER;
+					_BGController.innerToTop = 65;
 					_BGController.innerBGLeftX = -383;
 					_BGController.innerBGTopY = 126;
 					_BGController.innerBGWidth = 766;
@@ -1628,7 +1628,7 @@ public partial class UIMsgReceive : MonoBehaviour {
 					_BGController.center_y = 0;
 					_BGController.width = 1111;
 					_BGController.height = 687;
-					_BGController.innerToTop = HDTSMSG;
+					_BGController.innerToTop = 127;
 					_BGController.innerBGLeftX = -530;
 					_BGController.innerBGTopY = 280;
 					_BGController.innerBGWidth = 1061;
@@ -1738,7 +1738,7 @@ public partial class UIMsgReceive : MonoBehaviour {
 					_BGController.center_y = 0;
 					_BGController.width = 1111;
 					_BGController.height = 697;
-					_BGController.innerToTop = TRANSACTION;
+					_BGController.innerToTop = 64;
 					_BGController.innerBGLeftX = -530;
 					_BGController.innerBGTopY = 284;
 					_BGController.innerBGWidth = 1061;
@@ -1832,7 +1832,7 @@ public partial class UIMsgReceive : MonoBehaviour {
 					_BGController.center_y = 0;
 					_BGController.width = 1111;
 					_BGController.height = 697;
-					_BGController.innerToTop = TRANSACTION;
+					_BGController.innerToTop = 64;
 					_BGController.innerBGLeftX = -530;
 					_BGController.innerBGTopY = 284;
 					_BGController.innerBGWidth = 1061;
@@ -1913,7 +1913,7 @@ public partial class UIMsgReceive : MonoBehaviour {
 					_BGController.center_y = -7;
 					_BGController.width = 1113;
 					_BGController.height = 680;
-					_BGController.innerToTop = TRANSACTION;
+					_BGController.innerToTop = 64;
 					_BGController.innerBGLeftX = -540;
 					_BGController.innerBGTopY = 267;
 					_BGController.innerBGWidth = 1065;
@@ -1946,7 +1946,7 @@ public partial class UIMsgReceive : MonoBehaviour {
 					_BGController.center_y = -7;
 					_BGController.width = 1113;
 					_BGController.height = 680;
-					_BGController.innerToTop = TRANSACTION;
+					_BGController.innerToTop = 64;
 					_BGController.innerBGLeftX = -531;
 					_BGController.innerBGTopY = 269;
 					_BGController.innerBGWidth = 1063;
@@ -2151,7 +2151,7 @@ public partial class UIMsgReceive : MonoBehaviour {
 					_BGController.center_y = -7;
 					_BGController.width = 1113;
 					_BGController.height = 680;
-					_BGController.innerToTop = TRANSACTION;
+					_BGController.innerToTop = 64;
 					_BGController.innerBGLeftX = -540;
 					_BGController.innerBGTopY = 267;
 					_BGController.innerBGWidth = 1065;
@@ -2181,7 +2181,7 @@ public partial class UIMsgReceive : MonoBehaviour {
 					_BGController.center_y = -7;
 					_BGController.width = 951;
 					_BGController.height = 602;						
-					_BGController.innerToTop = TRANSACTION;
+					_BGController.innerToTop = 64;
 					_BGController.innerBGLeftX = -454;
 					_BGController.innerBGTopY = 232;
 					_BGController.innerBGWidth = 903;
@@ -2259,14 +2259,14 @@ public partial class UIMsgReceive : MonoBehaviour {
 				break;
 			case (int)MsgType.Interface_OpenActivityPanel://打开-活动-界面
 				
-				if(ActivityPanel == null || (int)_activityController.mActivityType != (int)param.param)
+				if(ActivityPanel == null || _activityController.mActivityType != (int)param.param)
 				{
 					PanelOut(true);
 					_BGController.center_x = 0;
 					_BGController.center_y = -20;
 					_BGController.width = 1113;
 					_BGController.height = 630;						
-					_BGController.innerToTop = PLATERPROPERTY;
+					_BGController.innerToTop = 68;
 					_BGController.innerBGLeftX = -532;
 					_BGController.innerBGTopY = 220;
 					_BGController.innerBGWidth = 1065;
@@ -2296,7 +2296,7 @@ public partial class UIMsgReceive : MonoBehaviour {
 					_BGController.center_y = 0;
 					_BGController.width = 1000;
 					_BGController.height = 520;
-					_BGController.innerToTop = TRANSACTION;
+					_BGController.innerToTop = 64;
 					_BGController.innerBGLeftX = -475;
 					_BGController.innerBGTopY = 196;
 					_BGController.innerBGWidth = 942;
@@ -2537,10 +2537,10 @@ public partial class UIMsgReceive : MonoBehaviour {
 				
 				if(bgPanel != null)
 				{
-					isDestory = true;
+					isDestroy = true;
 					if(param.param != null)
-						isDestory = (bool)param.param;
-					ClosePanel(BGPANEL,isDestory);
+						isDestroy = (bool)param.param;
+					ClosePanel(BGPANEL,isDestroy);
 				}				
 				break;
 			
@@ -2658,11 +2658,11 @@ public partial class UIMsgReceive : MonoBehaviour {
 				
 				if(loadingPanel != null)
 				{
-					isDestory = true;
+					isDestroy = true;
 					if(param.param != null)
-						isDestory = (bool)param.param;
+						isDestroy = (bool)param.param;
 					
-					ClosePanel(LOADING,isDestory);
+					ClosePanel(LOADING,isDestroy);
 					
 				}
 				if(loadingBgPanel != null)
@@ -2736,7 +2736,7 @@ public partial class UIMsgReceive : MonoBehaviour {
 			case (int)MsgType.LoginSdkSucceed:
 				Dictionary<string,string> loginSDK = (Dictionary<string,string>)param.param;
 				_LoginController.SetSDKData(string.Empty,loginSDK["uid"],loginSDK["sessionId"],loginSDK["pid"]);
-				mBgState = 1;
+				mBgState = BgState.STATE_LOGIN;
 				if(bgPanel == null)
 				{
 					loadAssetBundle("bgpanel",new AssetInfo.loadAssetBundleComplete(loadBgPanel),null);
@@ -2830,15 +2830,15 @@ public partial class UIMsgReceive : MonoBehaviour {
 				{
 					ActivityTips tmpController = activityTipsPanel.GetComponent<ActivityTips>();
 					if(param.param != null)
-						isDestory = (bool)param.param;
-					tmpController.CloseActivity(isDestory);
+						isDestroy = (bool)param.param;
+					tmpController.CloseActivity(isDestroy);
 				}
 				if(activateTipsPanel != null)
 				{
 					ActivateTips tmpController = activateTipsPanel.GetComponent<ActivateTips>();
 					if(param.param != null)
-						isDestory = (bool)param.param;
-					tmpController.CloseActivate(isDestory);
+						isDestroy = (bool)param.param;
+					tmpController.CloseActivate(isDestroy);
 				}				
 				if(changItemTipsPanel != null)
 				{
@@ -2858,8 +2858,8 @@ public partial class UIMsgReceive : MonoBehaviour {
 				{
 					EquipTips equipTip = equipTipsPanel.GetComponent<EquipTips>();
 					if(param.param != null)
-						isDestory = (bool)param.param;
-					equipTip.CloseShowEquipTips(isDestory);
+						isDestroy = (bool)param.param;
+					equipTip.CloseShowEquipTips(isDestroy);
 				}
 				FunPreNotice.Refresh();
 				break;
@@ -2916,7 +2916,7 @@ public partial class UIMsgReceive : MonoBehaviour {
 			
 			case (int)MsgType.Interface_OpenFCM:
 				mChinaLimitTipsLab.text = (string)param.param;
-				SetDepth(FCM,NEWPLAYERTIPS,0);
+				SetDepth(FCM,50,0);
 				FCM.SetActive(true);
 				break;
 			
@@ -2932,7 +2932,7 @@ public partial class UIMsgReceive : MonoBehaviour {
 					_BGController.center_y = 0;
 					_BGController.width = 1121;
 					_BGController.height = 680;
-					_BGController.innerToTop = TRANSACTION;
+					_BGController.innerToTop = 64;
 					_BGController.innerBGLeftX = -530;
 					_BGController.innerBGTopY = 267;
 					_BGController.innerBGWidth = 1061;
@@ -2950,8 +2950,7 @@ public partial class UIMsgReceive : MonoBehaviour {
 				
 				if(kaifuController != null)
 				{
-					KaiFuActivity tmpController = kaifuController;
-					switch(tmpController.mFromID)
+					switch(kaifuController.mFromID)
 					{
 					case 1:
 						littleMap.Activity_HuoDong();
@@ -3140,7 +3139,7 @@ public partial class UIMsgReceive : MonoBehaviour {
 					_BGController.center_y = -5;
 					_BGController.width = 1096;
 					_BGController.height = 655;						
-					_BGController.innerToTop = TRANSACTION;
+					_BGController.innerToTop = 64;
 					_BGController.innerBGLeftX = -515;
 					_BGController.innerBGTopY = 255;
 					_BGController.innerBGWidth = 1032;
