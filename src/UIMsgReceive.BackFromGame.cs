@@ -188,9 +188,9 @@ public partial class UIMsgReceive : MonoBehaviour {
         {
             // This assumes the countdown panel carries an FBCOUNTTIME component. Its time anchor
             // is destroyed on its own before the panel.
-            FBCOUNTTIME _FBCOUNTTIME = fbcounttimePanel.GetComponent<FBCOUNTTIME>();
-            if (_FBCOUNTTIME.TimeAnchor != null)
-                GameObject.Destroy(_FBCOUNTTIME.TimeAnchor);
+            FBCOUNTTIME countdown = fbcounttimePanel.GetComponent<FBCOUNTTIME>();
+            if (countdown.TimeAnchor != null)
+                GameObject.Destroy(countdown.TimeAnchor);
             GameObject.Destroy(fbcounttimePanel);
             fbcounttimePanel = null;
             fbcountopenFlag = false;
@@ -242,8 +242,8 @@ public partial class UIMsgReceive : MonoBehaviour {
 
         // ClosePanel must not change TipsNum while this loop runs, or the enumeration throws. The
         // list is cleared only later, with the other counters.
-        foreach (int num in TipsNum)
-            ClosePanel(num, true);
+        foreach (int tip in TipsNum)
+            ClosePanel(tip, true);
 
         //打开鸣仙镇 云雾缭绕
         if (littleMap.ShowRightTop == false)
@@ -495,9 +495,9 @@ public partial class UIMsgReceive : MonoBehaviour {
         {
             // This assumes the countdown panel carries an FBCOUNTTIME component. Its time anchor
             // is destroyed on its own before the panel.
-            FBCOUNTTIME _FBCOUNTTIME = fbcounttimePanel.GetComponent<FBCOUNTTIME>();
-            if (_FBCOUNTTIME.TimeAnchor != null)
-                GameObject.Destroy(_FBCOUNTTIME.TimeAnchor);
+            FBCOUNTTIME countdown = fbcounttimePanel.GetComponent<FBCOUNTTIME>();
+            if (countdown.TimeAnchor != null)
+                GameObject.Destroy(countdown.TimeAnchor);
             GameObject.Destroy(fbcounttimePanel);
             fbcounttimePanel = null;
             fbcountopenFlag = false;
@@ -535,8 +535,8 @@ public partial class UIMsgReceive : MonoBehaviour {
 
         // ClosePanel must not change TipsNum while this loop runs, or the enumeration throws. The
         // list is cleared a few lines below.
-        foreach (int num in TipsNum)
-            ClosePanel(num, true);
+        foreach (int tip in TipsNum)
+            ClosePanel(tip, true);
 
         Liveaddpoint = 0;
         mEmailNum = 0;
@@ -749,8 +749,8 @@ public partial class UIMsgReceive : MonoBehaviour {
                 // queue, even when Type was 1.
                 if (guildTipsPanel != null)//判断结婚组队最上层
                 {
-                    GuildTips _GuildTips = guildTipsPanel.GetComponent<GuildTips>();
-                    if (_GuildTips.mType != GuildTips.GuildType.LeaveFB)
+                    GuildTips guildTips = guildTipsPanel.GetComponent<GuildTips>();
+                    if (guildTips.mType != GuildTips.GuildType.LeaveFB)
                     {
                         panel.depth = 8;
                         panel.renderQueue = UIPanel.RenderQueue.Automatic;
@@ -809,10 +809,10 @@ public partial class UIMsgReceive : MonoBehaviour {
         string strSource = RemoveNumber(key);
         if (strSource == string.Empty)
             return string.Empty;
-        string temp = strSource.Substring(strSource.Length - 1);
-        // temp is the last non-digit character, so LastIndexOf finds where the trailing digit run
+        string last = strSource.Substring(strSource.Length - 1);
+        // last is the last non-digit character, so LastIndexOf finds where the trailing digit run
         // starts.
-        int n = key.LastIndexOf(temp);
+        int n = key.LastIndexOf(last);
         return key.Substring(0, n + 1);
     }
 

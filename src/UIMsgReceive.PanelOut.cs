@@ -142,7 +142,7 @@ public partial class UIMsgReceive : MonoBehaviour
 				this.ActivityFlag = false;
 			}
 			break;
-		case PLATERPROPERTY:
+		case PLAYERPROPERTY:
 			if (this.PlayerPropertyPanel != null)
 			{
 				UnityEngine.Object.Destroy(this.PlayerPropertyPanel);

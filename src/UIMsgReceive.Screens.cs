@@ -445,7 +445,7 @@ public partial class UIMsgReceive : MonoBehaviour
 	// The param is the open message; its param is the other player's information.
 	void loadPlayerProperty(AssetInfo info)
 	{
-		PlayerPropertyPanel = OpenScreen(info, PLATERPROPERTY);
+		PlayerPropertyPanel = OpenScreen(info, PLAYERPROPERTY);
 		PlayerProperty = PlayerPropertyPanel.GetComponent<OtherPlayerProperty>();
 		PlayerProperty.mPlayer = ((InterSource.Msgparam)info.mParam).param;
 		PlayerPropertyFlag = true;

@@ -13,7 +13,7 @@ public partial class UIMsgReceive : MonoBehaviour
 	public const int TRANSACTION = 64;
 	public const int GUILD = 10;
 	public const int NEWPLAYERTIPS = 50;
-	public const int PLATERPROPERTY = 68;
+	public const int PLAYERPROPERTY = 68;
 	public const int VIP = 47;
 	public const int KFYL = 20;
 	public const int THLB = 92;
